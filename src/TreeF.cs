@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TreeF : MonoBehaviour
+{
+	public virtual void Main()
+	{
+	}
+}
