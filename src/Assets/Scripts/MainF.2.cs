@@ -2,60 +2,8 @@ using System;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-[Serializable]
-public class MainF : MonoBehaviour
+public partial class MainF : MonoBehaviour
 {
-	public int lRunViewerFocusHorse;
-
-	public bool lShowPhoto;
-
-	public long lUserTotalTemp;
-
-	public bool lExit;
-
-	public Rect ButSpeakOnOff;
-
-	public Rect ButSoundOnOff;
-
-	public Rect ButFacebook;
-
-	public bool lSaveMenuSetup;
-
-	public int lFinishStep;
-
-	public float lPressHold;
-
-	public Vector2 lPressPos;
-
-	public bool isPress;
-
-	public Texture2D TexMM_BG;
-
-	public Texture2D[] TexMM_Distance;
-
-	public Texture2D TexMM_Line;
-
-	public Texture2D TexMM_Mine;
-
-	public Texture2D[] TexMM_No;
-
-	public Texture2D TexMM_OtherP;
-
-	[NonSerialized]
-	public static int lNewLevel;
-
-	[NonSerialized]
-	public static int lCurLevel;
-
-	[NonSerialized]
-	public static float lNewLevelPer;
-
-	[NonSerialized]
-	public static float lCurLevelPer;
-
-	[NonSerialized]
-	public static int lLevelUpCredits;
-
 	public virtual void CheckInputButton()
 	{
 		Event e = Event.current;

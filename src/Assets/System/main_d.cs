@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Boo.Lang.Runtime;
 
-[System.Serializable]
 public partial class MainF : MonoBehaviour
 {
 	public virtual void  getReplayRunningValue ()
