@@ -72,14 +72,14 @@ namespace UnityEngine
 		{
 			mPlaying = true;
 			mStart = Time.time;
-			played.Add(clip == null ? null : clip.name);
+			if (clip != null) played.Add(clip.name);
 		}
 
 		public void Stop() { mPlaying = false; }
 
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			played.Add(clip == null ? null : clip.name);
+			if (clip != null) played.Add(clip.name);
 		}
 	}
 }

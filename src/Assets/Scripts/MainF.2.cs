@@ -92,9 +92,7 @@ public partial class MainF : MonoBehaviour
 							else
 							{
 								SoundF.gStopSpeaker = 1;
-								SoundF.AudSource[0].Stop();
-								SoundF.AudSource[1].Stop();
-								SoundF.AudSource[2].Stop();
+								SoundF.AudSource[3].Stop();
 							}
 							isPress = true;
 						}
@@ -108,7 +106,9 @@ public partial class MainF : MonoBehaviour
 						if (SoundF.gStopSound == 0)
 						{
 							SoundF.gStopSound = 1;
-							SoundF.AudSource[3].Stop();
+							SoundF.AudSource[0].Stop();
+							SoundF.AudSource[1].Stop();
+							SoundF.AudSource[2].Stop();
 						}
 						else
 						{

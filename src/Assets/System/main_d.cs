@@ -131,7 +131,7 @@ public partial class MainF : MonoBehaviour
 			levelGain= lUserTotalWin +lUserTotalQ -(BetF.gBetTotalWin +BetF.gBetTotalQ);
 			lOldLevel= MenuF.gRecordLevel;
 			lOldLevelPer= MenuF.gRecordLevelPer;
-			if( !(levelGain<=0) )
+			if( !(levelGain==0) )
 			{
 				if(lOldLevel <= 2){levelGain= ((float)( levelGain /10 ));}
 				else if(lOldLevel <= 9){levelGain= ((float)( levelGain /20 ));}

@@ -2891,6 +2891,8 @@ public class RunF : MonoBehaviour {
 				RunV.gRacReplayHorStr[i]="";
 				RunV.gRacReplayVerStr[i]="";
 				RunV.gRacReplayImageNoStr[i]="";
+				RunV.gRacReplayCurSpeedStr[i]="";
+				RunV.gRacReplayMaxSpeedStr[i]="";
 				RunV.gRacReplayWind[i]="";
 			}
 			

@@ -518,6 +518,7 @@ public static void Prepare_Speaker()
 
  } //公用音效載入
  gisSpeaking=false;
+ gisSpeakingNo=false;
 }
 
 public static void SpeakerControl()
@@ -772,7 +773,7 @@ public static void SpeakerControl()
      {
       lNo=10;
      }
-     if (AudSource[3].isPlaying == false) //倒數10
+     if (SpeakerSound(SPKHorseDistance[lNo],"",0,0)==true) //倒數10
      {
       gSpeakNo=11;
       gSpeaking=false;
