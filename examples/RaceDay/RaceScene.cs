@@ -108,11 +108,12 @@ public static class RaceScene
 	}
 
 	// As a player would: once the result screen is up, a tap now and then collects and leaves
-	public static bool RunToMainMenu(int lMaxFrames)
+	public static bool RunToMainMenu(int lMaxFrames, Action lEachFrame = null)
 	{
 		int lLastTap = 0;
 		return Run(lMaxFrames, () =>
 		{
+			if (lEachFrame != null) lEachFrame();
 			if (ResultUp() && gFrames - lLastTap > 60)
 			{
 				lLastTap = gFrames;
