@@ -24,7 +24,6 @@ namespace UnityEngine
 		{
 			return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
 		}
-		public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")"; }
 	}
 
 	public struct Quaternion
@@ -84,7 +83,7 @@ namespace UnityEngine
 
 	public struct Matrix4x4
 	{
-		public Vector3 scale;
+		internal Vector3 scale;
 		public static Matrix4x4 Scale(Vector3 v) { return new Matrix4x4 { scale = v }; }
 	}
 
@@ -105,7 +104,6 @@ namespace UnityEngine
 		public float xMax { get { return x + width; } }
 		public float yMin { get { return y; } }
 		public float yMax { get { return y + height; } }
-		public override string ToString() { return "(" + x + ", " + y + ", " + width + ", " + height + ")"; }
 	}
 
 	public static class Mathf
