@@ -31,6 +31,9 @@ public class RaceDayTests
 		Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, lOrder.OrderBy(h => h));
 		for (int i = 1; i < 6; i++) Assert.True(RunV.gRacRunTime[lOrder[i - 1]] <= RunV.gRacRunTime[lOrder[i]]);
 		Assert.True(RunV.gRacRunTime[lOrder[0]] > lDistance * 40);
+		// the replay's records of this race line up, whatever races came before
+		for (int k = 1; k < 7; k++)
+			Assert.Equal(RunV.gRacReplayHorStr[k].Count(c => c == '~'), (RunV.gRacReplayMaxSpeedStr[k] ?? "").Count(c => c == '~'));
 	}
 
 	// Job 2: the roster, and the six horses and jockeys picked for the class and distance
