@@ -60,13 +60,13 @@ public static class Program
 		Console.WriteLine("Credits " + RunV.gCredits);
 		foreach (string lBet in lBets)
 		{
-			string[] lParts = lBet.Substring(lBet.IndexOf(' ') + 1).Split(':');
-			string[] lHorses = lParts[0].Split('-');
-			int lHorse1 = int.Parse(lHorses[0]), lHorse2 = lBet.StartsWith("--q") ? int.Parse(lHorses[1]) : 0;
-			int lStake = int.Parse(lParts[1]);
-			if (lHorse1 < 1 || lHorse1 > 6 || lHorse2 < 0 || lHorse2 > 6 || lHorse1 == lHorse2)
+			string[] lParts = lBet.Substring(lBet.IndexOf(' ') + 1).Split(':', '-');
+			int lHorse1, lHorse2 = 0, lStake;
+			bool lQ = lBet.StartsWith("--q");
+			if (lParts.Length != (lQ ? 3 : 2) || !int.TryParse(lParts[0], out lHorse1) || (lQ && !int.TryParse(lParts[1], out lHorse2))
+				|| !int.TryParse(lParts[lParts.Length - 1], out lStake) || lHorse1 < 1 || lHorse1 > 6 || lHorse2 < 0 || lHorse2 > 6 || lHorse1 == lHorse2)
 			{
-				Console.WriteLine("Bet " + lBet + ": no such horse");
+				Console.WriteLine("Bet " + lBet + ": not a bet on this field (--win H:STAKE, --q H-H:STAKE, horses 1 to 6)");
 				continue;
 			}
 			int lErr = RaceScene.Bet(lHorse1, lHorse2, lStake);
@@ -78,7 +78,7 @@ public static class Program
 
 		RaceScene.Load();
 		string lWinDrawn = null, lQDrawn = null, lWinPaid = null, lQPaid = null;
-		bool lPosted = !lFacebook;
+		bool lFacebookTapped = !lFacebook;
 		int lLastTap = 0;
 		bool lDone = RaceScene.Run(60000, () =>
 		{
@@ -92,17 +92,14 @@ public static class Program
 			}
 			if (RaceScene.gFrames - lLastTap <= 60) return;
 			lLastTap = RaceScene.gFrames;
-			if (!lPosted)
+			// the Facebook button once, then taps that close a failure box, collect and leave once the post is done
+			if (!lFacebookTapped)
 			{
-				if (MenuF.gPostStatus == 0 && Facebook.postedMessage == null && FacebookAndroid.gFBLoginStatus == 0)
-					RaceScene.Tap(RaceScene.gMain.ButFacebook.x + 60, RaceScene.gMain.ButFacebook.y + 60);
-				else if (MenuF.gPostStatus == 0 && FacebookAndroid.gFBLoginStatus == 0)
-					lPosted = true;
-				else if (FacebookAndroid.gFBLoginStatus == -1)
-					RaceScene.Tap(480, 320);
-				return;
+				lFacebookTapped = true;
+				RaceScene.Tap(RaceScene.gMain.ButFacebook.x + 60, RaceScene.gMain.ButFacebook.y + 60);
 			}
-			RaceScene.Tap(480, 320);
+			else if (FacebookAndroid.gFBLoginStatus == -1 || (MenuF.gPostStatus == 0 && FacebookAndroid.gFBLoginStatus == 0))
+				RaceScene.Tap(480, 320);
 		});
 		Console.WriteLine("Race run in " + RaceScene.gFrames + " frames of " + RaceScene.gFrameTime + " s" + (lDone ? ", back to the MainMenu" : ", and it did not end"));
 		Console.WriteLine("Result:");
