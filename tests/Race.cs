@@ -9,11 +9,17 @@ using Xunit;
 static class Race
 {
 	static readonly string gAccount = Facebook.localId;
+	static readonly string gFolder = Path.Combine(Path.GetTempPath(), "MacaoPaoTests");
+
+	static Race()
+	{
+		if (Directory.Exists(gFolder)) Directory.Delete(gFolder, true);
+	}
 
 	// A race day of its own: a new data folder, a seed, the switches off, the race set as the menu sets it
 	public static void New(int lSeed, float lDistance = 1200, int lLand = 1, int lLang = 1, long lCredits = 1000)
 	{
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "MacaoPaoTests", Guid.NewGuid().ToString("N"));
+		Application.persistentDataPath = Path.Combine(gFolder, Guid.NewGuid().ToString("N"));
 		UnityEngine.Random.InitState(lSeed);
 		SoundF.gStopSound = 0;
 		SoundF.gStopSpeaker = 0;

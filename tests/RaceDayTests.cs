@@ -204,6 +204,8 @@ public class RaceDayTests
 		}
 		Assert.True(Vector3.Distance(lMain.ObjFootHole[lLeader, lMain.lHorseHoleCur[lLeader]].transform.position, RunV.gRunHorse[lLeader].transform.position) < 1);
 		Assert.True(Vector3.Distance(Camera.main.transform.position, RunV.gRunHorse[lLeader].transform.position) < 60);
+		lMain.SetCamfocusVector(lMain.lHorsePos[lLeader], 180, -400, 0);
+		Assert.Equal(5, Vector3.Distance(Camera.main.transform.position, RunV.gRunHorse[lLeader].transform.position), 0);
 		Assert.True(GameObject.Find("TV05").renderer.enabled);
 		Assert.False(GameObject.Find("Box3583_Source").renderer.enabled);
 	}
