@@ -39,11 +39,4 @@ static class Race
 		while (!lDone() && ++i < lMaxFrames);
 		return lDone();
 	}
-
-	public static bool Drew(string lName)
-	{
-		foreach (var lDrawn in GUI.drawn)
-			if ((lDrawn.texture != null ? lDrawn.texture.name : lDrawn.text) == lName) return true;
-		return false;
-	}
 }

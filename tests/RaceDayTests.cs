@@ -19,7 +19,7 @@ public class RaceDayTests
 		bool lDone = RaceScene.RunToMainMenu(20000, () =>
 		{
 			if (lStatus.Count == 0 || lStatus[lStatus.Count - 1] != RunV.gRacStatus) lStatus.Add(RunV.gRacStatus);
-			lResult |= RaceScene.ResultUp() && Race.Drew(RunV.gRacHOREngName[RunV.gRacRunResult[1]]);
+			lResult |= RaceScene.ResultUp() && RaceScene.Drew(RunV.gRacHOREngName[RunV.gRacRunResult[1]]);
 		});
 
 		Assert.True(lDone);
@@ -172,10 +172,10 @@ public class RaceDayTests
 		RaceScene.Load();
 		Assert.True(Race.Until(() => RunV.gRacStatus == 8 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > 5000));
 		foreach (string lName in new[] { "all_ColourBar", "No_1", "No_6", "BetW_no3", "BetQ_no1_4", "MM_BG", "Racing_music_ON", "Racing_sound_ON", "FPS 50" })
-			Assert.True(Race.Drew(lName), lName);
-		Assert.True(Race.Until(() => Race.Drew("skip_screen02")));
+			Assert.True(RaceScene.Drew(lName), lName);
+		Assert.True(Race.Until(() => RaceScene.Drew("skip_screen02")));
 		Assert.True(Race.Until(RaceScene.ResultUp));
-		Assert.True(Race.Until(() => Race.Drew("Level") && Race.Drew("Lv 0") && Race.Drew(RunV.gCredits.ToString(RunV.gFormatAmount))));
+		Assert.True(Race.Until(() => RaceScene.Drew("Level") && RaceScene.Drew("Lv 0") && RaceScene.Drew(RunV.gCredits.ToString(RunV.gFormatAmount))));
 	}
 
 	// Job 6: horses in the gate and on the track, shadows under them, hoof marks on a tablet, the animations,

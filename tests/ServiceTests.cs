@@ -31,7 +31,7 @@ public class ServiceTests
 		RaceScene.Tap(lMain.ButFacebook.x + 60, lMain.ButFacebook.y + 60);
 		Race.Until(() => true, 1);
 		Assert.Equal(1, MenuF.gPostStatus);
-		Assert.True(Race.Until(() => Race.Drew("MB_icon_facebook")));
+		Assert.True(Race.Until(() => RaceScene.Drew("MB_icon_facebook")));
 		Assert.True(Race.Until(() => MenuF.gPostStatus == 0, 1000));
 
 		Assert.Equal(0, FacebookAndroid.gFBLoginStatus);
@@ -51,7 +51,7 @@ public class ServiceTests
 
 		FBF.FacebookLogin(2, true, true);
 		Assert.True(Race.Until(() => FacebookAndroid.gFBLoginStatus == -1, 10));
-		Assert.True(Race.Drew("MB_no_signal"));
+		Assert.True(RaceScene.Drew("MB_no_signal"));
 		TapAndRelease();
 
 		Assert.Equal(0, FacebookAndroid.gFBLoginStatus);
@@ -88,7 +88,7 @@ public class ServiceTests
 		InAppF.StartInApp("credits_1000", 1, true);
 		Assert.True(Race.Until(() => IABAndroid.gInAppStatus == -1, 10));
 		Assert.Equal(3, IABAndroid.gInAppError);
-		Assert.True(Race.Drew("MB_no_signal") && Race.Drew("MB_icon_google_play"));
+		Assert.True(RaceScene.Drew("MB_no_signal") && RaceScene.Drew("MB_icon_google_play"));
 		TapAndRelease();
 
 		Assert.Equal(0, IABAndroid.gInAppStatus);

@@ -45,7 +45,7 @@ public class SoundTests
 		Assert.True(Race.Until(() => RunV.gRacRunHor[RunV.gRacRunSortHor[6]] > RunV.gRacRunDistance[4]));
 		Assert.Equal(lSpoken, Channel(3).played.Count);
 		Assert.True(Race.Until(() => Channel(2).isPlaying));
-		Assert.True(Race.Drew("Racing_sound_OFF"));
+		Assert.True(RaceScene.Drew("Racing_sound_OFF"));
 	}
 
 	// The music button silences channels 0 to 2; the commentary goes on
@@ -66,7 +66,7 @@ public class SoundTests
 		Assert.True(Race.Until(() => RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacRunDistance[4]));
 		Assert.Equal(lHeard, Channel(1).played.Count + Channel(2).played.Count);
 		Assert.True(Channel(3).played.Count > lSpoken);
-		Assert.True(Race.Drew("Racing_music_OFF"));
+		Assert.True(RaceScene.Drew("Racing_music_OFF"));
 	}
 
 	// Only in Chinese is the race called

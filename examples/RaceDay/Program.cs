@@ -79,8 +79,7 @@ public static class Program
 		RaceScene.Load();
 		string lWinDrawn = null, lQDrawn = null, lWinPaid = null, lQPaid = null;
 		bool lFacebookTapped = !lFacebook;
-		int lLastTap = 0;
-		bool lDone = RaceScene.Run(60000, () =>
+		bool lDone = RaceScene.RunToMainMenu(60000, () =>
 		{
 			if (!RaceScene.ResultUp()) return;
 			foreach (var lDrawn in GUI.drawn)
@@ -90,16 +89,12 @@ public static class Program
 				if (lDrawn.rect.x == 313 && lDrawn.rect.y == 331) lWinPaid = lWinPaid ?? lDrawn.text;
 				if (lDrawn.rect.x == 313 && lDrawn.rect.y == 376) lQPaid = lQPaid ?? lDrawn.text;
 			}
-			if (RaceScene.gFrames - lLastTap <= 60) return;
-			lLastTap = RaceScene.gFrames;
-			// the Facebook button once, then taps that close a failure box, collect and leave once the post is done
+			// the Facebook button first: the result screen takes no other tap until the post is done or closed
 			if (!lFacebookTapped)
 			{
 				lFacebookTapped = true;
 				RaceScene.Tap(RaceScene.gMain.ButFacebook.x + 60, RaceScene.gMain.ButFacebook.y + 60);
 			}
-			else if (FacebookAndroid.gFBLoginStatus == -1 || (MenuF.gPostStatus == 0 && FacebookAndroid.gFBLoginStatus == 0))
-				RaceScene.Tap(480, 320);
 		});
 		Console.WriteLine("Race run in " + RaceScene.gFrames + " frames of " + RaceScene.gFrameTime + " s" + (lDone ? ", back to the MainMenu" : ", and it did not end"));
 		Console.WriteLine("Result:");

@@ -9,7 +9,6 @@ public static class RaceScene
 	public const float gFrameTime = 0.02f;
 	public static MainF gMain;
 	public static int gFrames;
-	static bool gTapping;
 
 	static readonly string[] gScenery = {
 		"Lugger_W_RA01", "Lugger_W_RB01", "Lugger_W_RACorner", "Lugger_W_RC01", "Lugger_W_RD01", "Lugger_W_S01",
@@ -87,11 +86,17 @@ public static class RaceScene
 		Engine.pointerDown = true;
 	}
 
-	public static bool ResultUp()
+	// What the frame drew: a texture of that name, or that text
+	public static bool Drew(string lName)
 	{
 		foreach (var lDrawn in GUI.drawn)
-			if (lDrawn.texture != null && lDrawn.texture.name == "result") return true;
+			if ((lDrawn.texture != null ? lDrawn.texture.name : lDrawn.text) == lName) return true;
 		return false;
+	}
+
+	public static bool ResultUp()
+	{
+		return Drew("result");
 	}
 
 	// Frames until a level is asked for; lEachFrame looks at each frame and may tap
@@ -99,22 +104,23 @@ public static class RaceScene
 	{
 		for (gFrames = 0; gFrames < lMaxFrames && Application.loadedLevelName == null; gFrames++)
 		{
-			gTapping = Engine.pointerDown;
+			bool lTapping = Engine.pointerDown;
 			Engine.Frame(gFrameTime);
-			if (gTapping) Engine.pointerDown = false;
+			if (lTapping) Engine.pointerDown = false;
 			if (lEachFrame != null) lEachFrame();
 		}
 		return Application.loadedLevelName == "MainMenu";
 	}
 
 	// As a player would: once the result screen is up, a tap now and then collects and leaves
+	// (lEachFrame's own tap, if it makes one, goes first)
 	public static bool RunToMainMenu(int lMaxFrames, Action lEachFrame = null)
 	{
 		int lLastTap = 0;
 		return Run(lMaxFrames, () =>
 		{
 			if (lEachFrame != null) lEachFrame();
-			if (ResultUp() && gFrames - lLastTap > 60)
+			if (ResultUp() && !Engine.pointerDown && gFrames - lLastTap > 60)
 			{
 				lLastTap = gFrames;
 				Tap(480, 320);
