@@ -9,6 +9,7 @@ public class RaceDayTests
 	// Job 1: the racing scene from the gate, through the race and its replay, to the result screen and the menu
 	[Theory]
 	[InlineData(1, 1200)]
+	[InlineData(1, 2200)]
 	[InlineData(3, 1650)]
 	public void ARaceRunsFromTheGateToTheMainMenu(int lLand, int lDistance)
 	{
@@ -216,6 +217,7 @@ public class RaceDayTests
 	[InlineData(1, 1200)]
 	[InlineData(1, 2000)]
 	[InlineData(3, 1200)]
+	[InlineData(1, 2200)]
 	[InlineData(3, 1650)]
 	public void TheGateStandsWhereTheHorsesLineUp(int lLand, int lDistance)
 	{

@@ -539,6 +539,7 @@ public class RunF : MonoBehaviour {
 			retMaxSpeed=lMaxSpeed-40;
 			break;
 
+		case 2200:
 		case 2400:
 			retMaxSpeed=lMaxSpeed-50;
 			break;
@@ -649,7 +650,7 @@ public class RunF : MonoBehaviour {
 			retValue=200000f;
 		}else if (lDistance==2000){
 			retValue=220000f;
-		}else if (lDistance==2400){
+		}else if ((lDistance==2200) || (lDistance==2400)){
 			retValue=265000f;
 		}
 		return retValue;
