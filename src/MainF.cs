@@ -495,7 +495,7 @@ public partial class MainF : MonoBehaviour
 			{
 				RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunCurMaxSpeed[lHorseNo];
 			}
-			RunF.ReduceSpeedRound(lHorseNo, RunV.gRacRunRemindSpeed[lHorseNo]);
+			RunF.ReduceSpeedRound(lHorseNo, ref RunV.gRacRunRemindSpeed[lHorseNo]);
 			// FirstLeftTurn speed
 			if (RunV.gRacDistance != 1000 && RunV.gRacRunHor[lHorseNo] >= 2000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacFirstDistance[2])
 			{

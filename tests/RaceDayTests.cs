@@ -84,6 +84,10 @@ public class RaceDayTests
 		Assert.Equal(100, BetF.gBetCredits);
 		BetF.ClearBet();
 		Assert.Equal(0, BetF.gBetWinBet[2] + BetF.gBetQBet[1, 2] + BetF.gBetTotalWin + BetF.gBetTotalQ);
+		// the first two are drawn from the Q pairs' fractional weights, here near the end of their sum
+		Race.New(5853);
+		Assert.InRange(BetF.gFirstHorseNo, 1, 6);
+		Assert.InRange(BetF.gSecondHorseNo, 1, 6);
 	}
 
 	// Job 4: the winning Win and Q bets are paid into the credits, the losing ones pay nothing, the records are kept
@@ -209,6 +213,21 @@ public class RaceDayTests
 		Assert.Equal(5, Vector3.Distance(Camera.main.transform.position, RunV.gRunHorse[lLeader].transform.position), 0);
 		Assert.True(GameObject.Find("TV05").renderer.enabled);
 		Assert.False(GameObject.Find("Box3583_Source").renderer.enabled);
+	}
+
+	// On the turn the speed a horse has left is cut, the more the wider it runs
+	[Fact]
+	public void OnTheTurnTheSpeedIsCut()
+	{
+		Race.New(11);
+		RaceScene.Load();
+		Assert.True(Race.Until(() => RunV.gRacStatus == 8));
+		RunV.gRacRunHor[1] = RunV.gRacControlLFStart - 1000;
+		float lInside = 900, lWide = 900;
+		RunF.ReduceSpeedRound(1, ref lInside);
+		RunV.gRacRunVer[1] += 1000;
+		RunF.ReduceSpeedRound(1, ref lWide);
+		Assert.True(lWide < lInside && lInside < 900);
 	}
 
 	// Each course puts the gate at its start, where the horses line up

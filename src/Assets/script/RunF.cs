@@ -1293,7 +1293,7 @@ public class RunF : MonoBehaviour {
 		}
 	}
 	
-	public static void  ReduceSpeedRound (int lHorseNo,float lAddSpeed){
+	public static void  ReduceSpeedRound (int lHorseNo,ref float lAddSpeed){
 		bool loop=true;
 		bool found;
 		

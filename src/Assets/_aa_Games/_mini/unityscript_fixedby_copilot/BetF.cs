@@ -172,8 +172,8 @@ public class BetF : MonoBehaviour
         float[] lTempUserBet = new float[RunV.gNoofRacingHorse + 1];
         float[,] lTempTwoUserBet = new float[RunV.gNoofRacingHorse + 1, RunV.gNoofRacingHorse + 1];
         float lTotalUserBet;
-        long lTemp;
-        long lTemp2;
+        float lTemp;
+        float lTemp2;
         int lTotalNo;
         long lTemp3;
         int lFrontCtr;
@@ -299,7 +299,7 @@ public class BetF : MonoBehaviour
                     gBetQPay[i, j] = RoundQPay(lAllWinCredit / (lTempTwoUserBet[i, j] / lTotalUserBet * lTotalUserBet));
             }
         }
-        lTemp2 = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalUserBet) + 1);
+        lTemp2 = UnityEngine.Random.value * lTotalUserBet;
         lTemp = 0;
         lFrontCtr = 0;
         lBackCtr = 0;
@@ -307,7 +307,7 @@ public class BetF : MonoBehaviour
         {
             for (j = i + 1; j <= RunV.gNoofRacingHorse; j++)
             {
-                lTemp = (long)(lTemp + lTempTwoUserBet[i, j]);
+                lTemp = lTemp + lTempTwoUserBet[i, j];
                 if (lTemp >= lTemp2)
                 {
                     lFrontCtr = i;
