@@ -310,7 +310,7 @@ public class RunF : MonoBehaviour {
 		}
 		i=1;
 		while (i<=RunV.gNoofRacingHorse){
-			temp=(int)Mathf.Floor(UnityEngine.Random.value*spareHorse)+1;
+			temp=(int)Mathf.Floor(UnityEngine.Random.value*spareHorse)%spareHorse+1;
 			found=true;
 			for (j=1; j<arr.Length; j++){
 				if (arr[j]==temp) {
@@ -354,7 +354,7 @@ public class RunF : MonoBehaviour {
 			RunV.gRacHORMaxDistance[i]=RunV.gTHMaxDistance[tempNo];
 			RunV.gRacHORMinDistance[i]=RunV.gTHMinDistance[tempNo];
 			RunV.gRacHORBRunningMethod[i]=RunV.gTHRunningMethod[tempNo];
-			RunV.gRacHORRunningMethod[i]=(int)Double.Parse( PubF.Mid(RunV.gTHRunningMethod[tempNo],(int)Mathf.Floor(UnityEngine.Random.value*PubF.Len(RunV.gTHRunningMethod[tempNo]))+1,1));
+			RunV.gRacHORRunningMethod[i]=(int)Double.Parse( PubF.Mid(RunV.gTHRunningMethod[tempNo],(int)Mathf.Floor(UnityEngine.Random.value*PubF.Len(RunV.gTHRunningMethod[tempNo]))%PubF.Len(RunV.gTHRunningMethod[tempNo])+1,1));
 			RunV.gRacHORLocation[i]=RunV.gTHLocation[tempNo];
 			RunV.gRacHORResultList[i]=PlayerPrefs.GetString("R"+tempNo,"");
 			switch (tempNo){
@@ -434,7 +434,7 @@ public class RunF : MonoBehaviour {
 		
 		i=1;
 		while (i<=6){
-			temp=(int)Mathf.Floor(UnityEngine.Random.value*(Cno))+1;
+			temp=(int)Mathf.Floor(UnityEngine.Random.value*(Cno))%Cno+1;
 			found=true;
 			for (j=1; j<arr.Length; j++){
 				if (arr[j]==temp) {
@@ -2714,13 +2714,13 @@ public class RunF : MonoBehaviour {
 			if (changeValue>9) {
 				changeValue=9;
 			}
-			topPower=topPower-Mathf.Floor((50*(changeValue/9)));
+			topPower=topPower-Mathf.Floor((50*(changeValue/9f)));
 		}else if (changeValue<0){
 			changeValue=126-RunV.gRacHORWT[lHorseNo];
 			if (changeValue>10) {
 				changeValue=10;
 			}
-			topPower=topPower+(Mathf.Floor((30*(changeValue/10))));
+			topPower=topPower+(Mathf.Floor((30*(changeValue/10f))));
 		}
 		if ((RunV.gRacHORWeight[lHorseNo]==RunV.gRacHORBWeight1[lHorseNo]) && (RunV.gRacHORWeight[lHorseNo]==RunV.gRacHORBWeight2[lHorseNo])){
 			maxSpeed=maxSpeed+3;

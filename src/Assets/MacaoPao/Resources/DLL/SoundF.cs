@@ -352,14 +352,14 @@ public static void Prepare_Speaker()
  SPK200OutSide=(AudioClip)Resources.Load("200OutSide_"+lnum,typeof(AudioClip));   
  switch (lnum)
  {
-  case 1: lNo1=(int)Double.Parse(PubF.Mid("23",(int)(Mathf.Floor(UnityEngine.Random.value*2)+1),1)); break;
-  case 2: lNo1=(int)Double.Parse(PubF.Mid("13",(int)(Mathf.Floor(UnityEngine.Random.value*2)+1),1)); break;
-  case 3: lNo1=(int)Double.Parse(PubF.Mid("12",(int)(Mathf.Floor(UnityEngine.Random.value*2)+1),1)); break;
+  case 1: lNo1=(int)Double.Parse(PubF.Mid("23",(int)(Mathf.Floor(UnityEngine.Random.value*2)%2+1),1)); break;
+  case 2: lNo1=(int)Double.Parse(PubF.Mid("13",(int)(Mathf.Floor(UnityEngine.Random.value*2)%2+1),1)); break;
+  case 3: lNo1=(int)Double.Parse(PubF.Mid("12",(int)(Mathf.Floor(UnityEngine.Random.value*2)%2+1),1)); break;
  }
  SPK200Center=(AudioClip)Resources.Load("200Center_"+lNo1,typeof(AudioClip));
  
  lNo2="14";if (lnum!=2 && lNo1!=2) lNo2=lNo2+"2";if (lnum!=3 && lNo1!=3) lNo2=lNo2+"3";
- lgNo=(int)Double.Parse(PubF.Mid(lNo2,(int)(Mathf.Floor(UnityEngine.Random.value*PubF.Len(lNo2))+1),1));
+ lgNo=(int)Double.Parse(PubF.Mid(lNo2,(int)(Mathf.Floor(UnityEngine.Random.value*PubF.Len(lNo2))%PubF.Len(lNo2)+1),1));
  SPK200InSide=(AudioClip)Resources.Load("200InSide_"+lgNo,typeof(AudioClip));   
  
  float llnum=Mathf.Floor(UnityEngine.Random.value*6)+1; //隨機位置1-123
