@@ -537,7 +537,7 @@ public partial class MainF : UnityEngine.MonoBehaviour
                         lCCViewFrustum = 40;
                         iPhoneVersionAdjectView();
                         lCCSecond = 6;
-                        lCCStatus = 38;
+                        lCCStatus = 37;
                     }
                     else if ((RunV.gRacRunHor[lCCHorSortNo])>=(RunV.gRacRoundDistance[1]) && (RunV.gRacRunHor[lCCHorSortNo])<=(RunV.gRacRoundDistance[1]+10000))
                     {
@@ -598,7 +598,7 @@ public partial class MainF : UnityEngine.MonoBehaviour
                     lCCViewFrustum = 40;
                     iPhoneVersionAdjectView();
                     lCCSecond = 4;
-                    lCCStatus = 43;
+                    lCCStatus = 36;
                 }
             }
             if ((RunV.gRacRunHor[lCCHorSortNo])>=(RunV.gRacLastDistance[10]-10000) && (RunV.gRacRunHor[lCCHorSortNo])<=(RunV.gRacLastDistance[8]))

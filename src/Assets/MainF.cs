@@ -214,6 +214,7 @@ public partial class MainF : MonoBehaviour
             lHorseCamRot[lHorse].y = lHorseRot[lHorse].y;
             lHorseCamRot[lHorse].z = lHorseRot[lHorse].z;
         }
+        if ((lCamOnly == lTrue) || (lCalPosOnly == lTrue)) { return; }    // The horse's turn, skid and wire move once a frame, with the horse //
 
         //---------	Calculate Horse Moving Skid Rotation (Need to be Cross-Check)  ---------//
         if (lCornerSwitch == 1) {           // Left Corner //

@@ -223,7 +223,7 @@ public partial class MainF : MonoBehaviour
 			{
 				lShadowCount[ lHorseNo ]= lShadowCount[ lHorseNo ] +1;
 				if( lShadowCount[ lHorseNo ]>5 ) lShadowCount[ lHorseNo ]= 1;
-				lShadowInterval[ lHorseNo ]-= 100;
+				lShadowInterval[ lHorseNo ]-= frameTime;
 			}
 			ObjHorseShadow[ lHorseNo ].renderer.material.mainTexture = TexHorse_Shadow[ lShadowCount[ lHorseNo ]];
 		}
@@ -250,6 +250,7 @@ public partial class MainF : MonoBehaviour
 		var rotZ= RunV.gRunHorse[ lHorseNo ].transform.rotation.z;
 		var shadowRotZ= ObjHorseShadow[ lHorseNo ].transform.rotation;
 		shadowRotZ.z = rotZ;
+		shadowRotZ.w = RunV.gRunHorse[ lHorseNo ].transform.rotation.w;
 		ObjHorseShadow[ lHorseNo ].transform.rotation= shadowRotZ;
 	}
 
@@ -289,6 +290,7 @@ public partial class MainF : MonoBehaviour
 			var rotZ = RunV.gRunHorse[ lHorseNo ].transform.rotation.z;
 			var holeRotZ= ObjFootHole[ lHorseNo, lHorseHoleCur[ lHorseNo ]].transform.rotation;
 			holeRotZ.z = rotZ;
+			holeRotZ.w = RunV.gRunHorse[ lHorseNo ].transform.rotation.w;
 			ObjFootHole[ lHorseNo, lHorseHoleCur[ lHorseNo ]].transform.rotation= holeRotZ;
 		}
 	}

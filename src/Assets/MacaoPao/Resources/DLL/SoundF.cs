@@ -901,7 +901,7 @@ public static void SpeakerControl()
       gSpeaking=false;
      }
      break;
-    case 22: if (RunV.gRacRunHor[BetF.gFirstHorseNo] - RunV.gRacRunHor[BetF.gSecondHorseNo] < 50)
+    case 22: if (Mathf.Abs(RunV.gRacRunHor[BetF.gFirstHorseNo] - RunV.gRacRunHor[BetF.gSecondHorseNo]) < 50)
      {
       gSpeakNo=2201;
       gSpeaking=false;
