@@ -64,7 +64,7 @@ public static class Program
 			int lHorse1, lHorse2 = 0, lStake;
 			bool lQ = lBet.StartsWith("--q");
 			if (lParts.Length != (lQ ? 3 : 2) || !int.TryParse(lParts[0], out lHorse1) || (lQ && !int.TryParse(lParts[1], out lHorse2))
-				|| !int.TryParse(lParts[lParts.Length - 1], out lStake) || lHorse1 < 1 || lHorse1 > 6 || lHorse2 < 0 || lHorse2 > 6 || lHorse1 == lHorse2)
+				|| !int.TryParse(lParts[lParts.Length - 1], out lStake) || lHorse1 < 1 || lHorse1 > 6 || lHorse2 < (lQ ? 1 : 0) || lHorse2 > 6 || lHorse1 == lHorse2)
 			{
 				Console.WriteLine("Bet " + lBet + ": not a bet on this field (--win H:STAKE, --q H-H:STAKE, horses 1 to 6)");
 				continue;

@@ -289,8 +289,8 @@ public static Texture2D  CombineTex ( Texture2D lTex1,  Texture2D lTex2,int lLef
 	lTexColors1=lTex1.GetPixels();
 	lTexColors2=lTex2.GetPixels();
 	if (lTexColors1.Length>= lTexColors2.Length){		
-		for (y=0;y<lTex2.height;y++){
-			for (x=0;x<lTex2.width;x++){
+		for (y=0;y<lTex2.height && y+lBottom<lTex1.height;y++){
+			for (x=0;x<lTex2.width && x+lLeft<lTex1.width;x++){
 				lSrcPos=x+(y*lTex2.width);
 				lTagPos=(x+lLeft)+((y+lBottom)*lTex1.width);
 				if (lTexColors2[lSrcPos].a==1){
@@ -316,7 +316,7 @@ public static Texture2D  CopyTex ( Texture2D lTex1, Texture2D lTex2){
 	
 	
 	if (lTex1.width!=lTex2.width || lTex1.height!=lTex2.height){
-		lTex2.Resize (lTex1.width,lTex1.height); 
+		lTex1.Resize (lTex2.width,lTex2.height); 
 	}
 	
 	lTexColors1=lTex1.GetPixels();
