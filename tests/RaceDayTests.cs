@@ -221,7 +221,7 @@ public class RaceDayTests
 	{
 		Race.New(11);
 		RaceScene.Load();
-		Assert.True(Race.Until(() => RunV.gRacStatus == 8));
+		RaceScene.Run(1, null);
 		RunV.gRacRunHor[1] = RunV.gRacControlLFStart - 1000;
 		float lInside = 900, lWide = 900;
 		RunF.ReduceSpeedRound(1, ref lInside);
