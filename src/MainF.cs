@@ -32,8 +32,8 @@ public partial class MainF : MonoBehaviour {
 	
 	public int[] lHorseHoleCur = new int[RunV.gNoofRacingHorse+1];
 	
-	public int lScreenUpDownMove = new int();
-	public float lScreenUpDown = new float();
+	public int lScreenUpDownMove = 0;
+	public float lScreenUpDown = 0;
 	
 	public int lRunViewerFocusHorse;
 	
@@ -237,12 +237,11 @@ public partial class MainF : MonoBehaviour {
 	
 	
 	public virtual void Update () {
-		bool T_booleanType0=true; //C# requires variables(reference) have to have a value assigned first.
 		RunV.gTimeElapsed = Time.deltaTime*1000;
 		if(RunV.gTimeElapsed>0)
 			RunV.gFPS = Mathf.Floor(1000/RunV.gTimeElapsed);
 		
-		if (RunV.gFirstLoad==T_booleanType0){
+		if (RunV.gFirstLoad){
 			
 
 			
@@ -279,17 +278,16 @@ public partial class MainF : MonoBehaviour {
 	
 	public virtual void OnGUI (){
 		
-		int  T_IntType4=0;
+		int  lHorseNo=0;
 		
-		bool T_booleanType0=true;
-		int  T_IntType1=0;
-		int  T_IntType2=0;
-		int  T_IntType7=0;
-		int  T_IntType8=0;
+		int  lLeft=0;
+		int  lTop=0;
+		int  lHorseNo1=0;
+		int  lHorseNo2=0;
 		
 		if(MenuSkin) GUI.skin = MenuSkin;
 		
-		if(	lShowPhoto == T_booleanType0 ){
+		if(	lShowPhoto ){
 				if (MenuF.gPostStatus > 0)
 			 	MenuF.PostToFacebook();
 				Draw_RacingResult();
@@ -308,43 +306,39 @@ public partial class MainF : MonoBehaviour {
 			}
 	
 			if (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] < RunV.gRacLastDistance[1] + 5000) {
-				T_IntType1 = 5;
-				T_IntType2 = 590;
-				T_IntType4 = 1;
-				for (; T_IntType4<=RunV.gNoofRacingHorse; T_IntType4++){
-					if (BetF.gBetWinBet[T_IntType4]>0){
-						if (T_IntType4 == RunV.gRacRunSortHor[1] && RunV.gRacStatus >= 8)
+				lLeft = 5;
+				lTop = 590;
+				for (lHorseNo = 1; lHorseNo<=RunV.gNoofRacingHorse; lHorseNo++){
+					if (BetF.gBetWinBet[lHorseNo]>0){
+						if (lHorseNo == RunV.gRacRunSortHor[1] && RunV.gRacStatus >= 8)
 						{
-							GUI.DrawTexture(new Rect(PubF.ALeft(T_IntType1), PubF.ATop(T_IntType2), PubF.AWidth(32), PubF.AHeight(32)), TexBetW_no[T_IntType4], ScaleMode.StretchToFill, true, 0);
+							GUI.DrawTexture(new Rect(PubF.ALeft(lLeft), PubF.ATop(lTop), PubF.AWidth(32), PubF.AHeight(32)), TexBetW_no[lHorseNo], ScaleMode.StretchToFill, true, 0);
 						}
 						else
 						{
 							GUI.color = new Color(1f, 1f, 1f, 0.5f);
-							GUI.DrawTexture(new Rect(PubF.ALeft(T_IntType1), PubF.ATop(T_IntType2), PubF.AWidth(32), PubF.AHeight(32)), TexBetW_no[T_IntType4], ScaleMode.StretchToFill, true, 0);
+							GUI.DrawTexture(new Rect(PubF.ALeft(lLeft), PubF.ATop(lTop), PubF.AWidth(32), PubF.AHeight(32)), TexBetW_no[lHorseNo], ScaleMode.StretchToFill, true, 0);
 							GUI.color = new Color(1f, 1f, 1f, 1f);
 						}
-						T_IntType1 = T_IntType1 + 28;
+						lLeft = lLeft + 28;
 					}
 				}
-				T_IntType1 = T_IntType1 + 5;
-				T_IntType7 = 1;
-
-				for (; T_IntType7<=RunV.gNoofRacingHorse-1; T_IntType7++){
-					T_IntType8 = T_IntType7+1;
-					for (; T_IntType8<=RunV.gNoofRacingHorse; T_IntType8++){
-						if (T_IntType7 != T_IntType8){
-							if (BetF.gBetQBet[T_IntType7,T_IntType8]>0){
-								if (RunV.gRacStatus >= 8 && ((T_IntType7 == RunV.gRacRunSortHor[1] && T_IntType8 == RunV.gRacRunSortHor[2]) || (T_IntType8 == RunV.gRacRunSortHor[1] && T_IntType7 == RunV.gRacRunSortHor[2])))
+				lLeft = lLeft + 5;
+				for (lHorseNo1 = 1; lHorseNo1<=RunV.gNoofRacingHorse-1; lHorseNo1++){
+					for (lHorseNo2 = lHorseNo1+1; lHorseNo2<=RunV.gNoofRacingHorse; lHorseNo2++){
+						if (lHorseNo1 != lHorseNo2){
+							if (BetF.gBetQBet[lHorseNo1,lHorseNo2]>0){
+								if (RunV.gRacStatus >= 8 && ((lHorseNo1 == RunV.gRacRunSortHor[1] && lHorseNo2 == RunV.gRacRunSortHor[2]) || (lHorseNo2 == RunV.gRacRunSortHor[1] && lHorseNo1 == RunV.gRacRunSortHor[2])))
 								{
-									GUI.DrawTexture(new Rect(PubF.ALeft(T_IntType1), PubF.ATop(T_IntType2), PubF.AWidth(64), PubF.AHeight(32)), TexBetQ_no[T_IntType7,T_IntType8], ScaleMode.StretchToFill, true, 0);
+									GUI.DrawTexture(new Rect(PubF.ALeft(lLeft), PubF.ATop(lTop), PubF.AWidth(64), PubF.AHeight(32)), TexBetQ_no[lHorseNo1,lHorseNo2], ScaleMode.StretchToFill, true, 0);
 								}
 								else
 								{
 									GUI.color = new Color(1f, 1f, 1f, 0.5f);
-									GUI.DrawTexture(new Rect(PubF.ALeft(T_IntType1), PubF.ATop(T_IntType2), PubF.AWidth(64), PubF.AHeight(32)), TexBetQ_no[T_IntType7,T_IntType8], ScaleMode.StretchToFill, true, 0);
+									GUI.DrawTexture(new Rect(PubF.ALeft(lLeft), PubF.ATop(lTop), PubF.AWidth(64), PubF.AHeight(32)), TexBetQ_no[lHorseNo1,lHorseNo2], ScaleMode.StretchToFill, true, 0);
 									GUI.color = new Color(1f, 1f, 1f, 1f);
 								}
-								T_IntType1 = T_IntType1 + (32 + 16);
+								lLeft = lLeft + (32 + 16);
 							}
 						}
 					}
@@ -377,28 +371,25 @@ public partial class MainF : MonoBehaviour {
 	}
 	
 	public virtual void LoadPubTexture(){
-		int  T_IntType0=0;
-		int  T_IntType1=0;
+		int  i=0;
+		int  j=0;
 		
 		Texall_ColourBar = (Texture)Resources.Load("all_ColourBar");
 		
-		T_IntType0 = 1;
-		for (; T_IntType0<=RunV.gNoofRacingHorse; T_IntType0++){
-			TexSortNo[T_IntType0] = (Texture)Resources.Load("No_"+T_IntType0);
-			TexBetW_no[T_IntType0] = (Texture)Resources.Load("BetW_no"+T_IntType0);
+		for (i = 1; i<=RunV.gNoofRacingHorse; i++){
+			TexSortNo[i] = (Texture)Resources.Load("No_"+i);
+			TexBetW_no[i] = (Texture)Resources.Load("BetW_no"+i);
 		}
 		
-		T_IntType0 = 1;
-		for (; T_IntType0<=RunV.gNoofRacingHorse-1; T_IntType0++){
-			T_IntType1 = T_IntType0+1;
-			for (; T_IntType1<=RunV.gNoofRacingHorse; T_IntType1++){
-				TexBetQ_no[T_IntType0,T_IntType1] = (Texture)Resources.Load("BetQ_no"+T_IntType0+"_"+T_IntType1);
+		for (i = 1; i<=RunV.gNoofRacingHorse-1; i++){
+			for (j = i+1; j<=RunV.gNoofRacingHorse; j++){
+				TexBetQ_no[i,j] = (Texture)Resources.Load("BetQ_no"+i+"_"+j);
 			}
 		}
 		
 		TexResult = (Texture)Resources.Load("result"); 
-		for (T_IntType0 = 1; T_IntType0<TexResultNo.Length; T_IntType0++){
-			TexResultNo[T_IntType0] = (Texture)Resources.Load("ResultNo"+T_IntType0);
+		for (i = 1; i<TexResultNo.Length; i++){
+			TexResultNo[i] = (Texture)Resources.Load("ResultNo"+i);
 		}
 		
 		Texskip_screen01 = (Texture)Resources.Load("skip_screen01");
@@ -416,11 +407,11 @@ public partial class MainF : MonoBehaviour {
 		TexMM_Mine = (Texture2D)Resources.Load("MM_Mine");
 		TexMM_OtherP = (Texture2D)Resources.Load("MM_OtherP");
 		
-		for (T_IntType0 = 1; T_IntType0<TexMM_Distance.Length; T_IntType0++)
-			TexMM_Distance[T_IntType0] = (Texture2D)Resources.Load("MM_Distance"+T_IntType0);
+		for (i = 1; i<TexMM_Distance.Length; i++)
+			TexMM_Distance[i] = (Texture2D)Resources.Load("MM_Distance"+i);
 	
-		for (T_IntType0 = 1; T_IntType0<TexMM_No.Length; T_IntType0++)
-			TexMM_No[T_IntType0] = (Texture2D)Resources.Load("MM_No"+T_IntType0);
+		for (i = 1; i<TexMM_No.Length; i++)
+			TexMM_No[i] = (Texture2D)Resources.Load("MM_No"+i);
 		
 		TexPhoto = new RenderTexture(1024, 512, 1);
 	}
@@ -448,30 +439,29 @@ public partial class MainF : MonoBehaviour {
 	}
 	
 	public virtual void ShatinScr_Start() {
-		int  T_IntType1=0;
+		int  lHorseNo=0;
 		
 		GUI_Init();
 		SetGatePos();
 		RunF.PrepareDistance();
 		RunF.InitRunVariable();
 		
-		T_IntType1 = 1;
-		for (; T_IntType1<=RunV.gNoofRacingHorse; T_IntType1++){
-			lHorsePos[T_IntType1] = new Vector3(200 + T_IntType1 * 150, 32, 0);
-			lHorseRot[T_IntType1] = new Vector3(0, 180, 0);
-			lHorseCamRot[T_IntType1] = new Vector3(0, 180, 0);
-			lHorseLRRotY[T_IntType1] = 0;
-			lHorseLRRotZ[T_IntType1] = 0;
+		for (lHorseNo = 1; lHorseNo<=RunV.gNoofRacingHorse; lHorseNo++){
+			lHorsePos[lHorseNo] = new Vector3(200 + lHorseNo * 150, 32, 0);
+			lHorseRot[lHorseNo] = new Vector3(0, 180, 0);
+			lHorseCamRot[lHorseNo] = new Vector3(0, 180, 0);
+			lHorseLRRotY[lHorseNo] = 0;
+			lHorseLRRotZ[lHorseNo] = 0;
 			
-			lHorseLRBoomMoveZ[T_IntType1] = 0;
-			lHorseLRBoomZ[T_IntType1] = 0;
+			lHorseLRBoomMoveZ[lHorseNo] = 0;
+			lHorseLRBoomZ[lHorseNo] = 0;
 			
-			lShadowCount[T_IntType1] = 1;
+			lShadowCount[lHorseNo] = 1;
 			
-			RunV.gRacRunImageStr[T_IntType1] = string.Empty;
-			RunV.gRacUserAction[T_IntType1] = string.Empty;
-			RunV.gRacUserActionPrev[T_IntType1] = string.Empty;
-			RunV.gRacUserActionClick[T_IntType1] = string.Empty;
+			RunV.gRacRunImageStr[lHorseNo] = string.Empty;
+			RunV.gRacUserAction[lHorseNo] = string.Empty;
+			RunV.gRacUserActionPrev[lHorseNo] = string.Empty;
+			RunV.gRacUserActionClick[lHorseNo] = string.Empty;
 		}
 		
 		lGateStartingFlag = (long)(Mathf.Floor(UnityEngine.Random.value * 300) + 1);
@@ -493,10 +483,9 @@ public partial class MainF : MonoBehaviour {
 		SoundF.gSoundOpen = true;
 		SoundF.Prepare_Speaker();
 		
-		T_IntType1 = 1;
-		for (; T_IntType1<=RunV.gNoofRacingHorse; T_IntType1++){
-			lHorseHoleCur[T_IntType1] = 0;
-			lOldHorseHor[T_IntType1] = 0;
+		for (lHorseNo = 1; lHorseNo<=RunV.gNoofRacingHorse; lHorseNo++){
+			lHorseHoleCur[lHorseNo] = 0;
+			lOldHorseHor[lHorseNo] = 0;
 		}
 		lRunCountDownFlag = 0;
 		lRunCurCamMove = 0;
