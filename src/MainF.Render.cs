@@ -2,43 +2,42 @@ public partial class MainF : UnityEngine.MonoBehaviour
 {
 	public virtual void ShatinScr_RenderAll ()
 	{
-		bool cf = true;
-		int a;
+		int lHorseNo;
 		lGetOnlineValue = false;
 		CalHorsePos();
-		a = 1;
-		while ( a  <=  RunV.gNoofRacingHorse ) {
-			if ( RunV.gRacRunHor[ a ]  <  ( RunV.gRacDistance  *  100 )  -  5000 ) {
-				RunV.gRacRunActualHor[ a ]  =  RunV.gRacRunHor[ a ];
+		lHorseNo = 1;
+		while ( lHorseNo  <=  RunV.gNoofRacingHorse ) {
+			if ( RunV.gRacRunHor[ lHorseNo ]  <  ( RunV.gRacDistance  *  100 )  -  5000 ) {
+				RunV.gRacRunActualHor[ lHorseNo ]  =  RunV.gRacRunHor[ lHorseNo ];
 			} else {
-				RunV.gRacRunActualHor[ a ]  =  RunV.gRacRunHor[ a ]  -  RunF.CalDispHor ( a );
+				RunV.gRacRunActualHor[ lHorseNo ]  =  RunV.gRacRunHor[ lHorseNo ]  -  RunF.CalDispHor ( lHorseNo );
 			}
-			CalActualHorPosition(a,false,0,0,false,0,0);
-			UnityEngine.Vector3 lPos = RunV.gRunHorse[ a ].transform.position;
-			lPos.x  =  lHorsePos[ a ].z / 100;
-			lPos.y  =  lHorsePos[ a ].y / 100;
-			lPos.z  =  lHorsePos[ a ].x / -100;
-			RunV.gRunHorse[ a ].transform.position = lPos;
-			RunV.gRunHorse[ a ].transform.rotation = UnityEngine.Quaternion.identity;
-			RunV.gRunHorse[ a ].transform.eulerAngles = new UnityEngine.Vector3 ( 0 , lHorseRot[ a ].y  -  90 , 0 );
-			Draw_HorseShadow ( a );
+			CalActualHorPosition(lHorseNo,false,0,0,false,0,0);
+			UnityEngine.Vector3 lPos = RunV.gRunHorse[ lHorseNo ].transform.position;
+			lPos.x  =  lHorsePos[ lHorseNo ].z / 100;
+			lPos.y  =  lHorsePos[ lHorseNo ].y / 100;
+			lPos.z  =  lHorsePos[ lHorseNo ].x / -100;
+			RunV.gRunHorse[ lHorseNo ].transform.position = lPos;
+			RunV.gRunHorse[ lHorseNo ].transform.rotation = UnityEngine.Quaternion.identity;
+			RunV.gRunHorse[ lHorseNo ].transform.eulerAngles = new UnityEngine.Vector3 ( 0 , lHorseRot[ lHorseNo ].y  -  90 , 0 );
+			Draw_HorseShadow ( lHorseNo );
 			if ( PubF.gDevice  ==  2 ) {
-				Draw_FootHole ( a );
+				Draw_FootHole ( lHorseNo );
 			}
-			lPos = RunV.gRunJockey[ a ].transform.position;
-			lPos.x  =  lHorsePos[ a ].z / 100;
-			lPos.y  =  lHorsePos[ a ].y / 100;
-			lPos.z  =  lHorsePos[ a ].x / -100;
-			RunV.gRunJockey[ a ].transform.position = lPos;
-			RunV.gRunJockey[ a ].transform.rotation = UnityEngine.Quaternion.identity;
-			RunV.gRunJockey[ a ].transform.eulerAngles = new UnityEngine.Vector3 ( 0 , lHorseRot[ a ].y  -  90 , 0 );
-			ChangeAnimationAction ( a );
-			ChangeAnimationSpeed ( a );
-			a++;
+			lPos = RunV.gRunJockey[ lHorseNo ].transform.position;
+			lPos.x  =  lHorsePos[ lHorseNo ].z / 100;
+			lPos.y  =  lHorsePos[ lHorseNo ].y / 100;
+			lPos.z  =  lHorsePos[ lHorseNo ].x / -100;
+			RunV.gRunJockey[ lHorseNo ].transform.position = lPos;
+			RunV.gRunJockey[ lHorseNo ].transform.rotation = UnityEngine.Quaternion.identity;
+			RunV.gRunJockey[ lHorseNo ].transform.eulerAngles = new UnityEngine.Vector3 ( 0 , lHorseRot[ lHorseNo ].y  -  90 , 0 );
+			ChangeAnimationAction ( lHorseNo );
+			ChangeAnimationSpeed ( lHorseNo );
+			lHorseNo++;
 		}
 		SoundControl ();
 		SoundF.SpeakerControl ();
-		if ( RunV.gRacControlView  ==  cf ) {
+		if ( RunV.gRacControlView  ==  true ) {
 			lCCCurViewFrustum  =  50;
 			if ( RunV.gRacStatus  >  5 ) {
 				if ( lControlHorseCamNo  ==  1 ) {
@@ -87,31 +86,30 @@ public partial class MainF : UnityEngine.MonoBehaviour
 			}
 		}
 		if ( lGateHide  ==  false ) {
-			int b = RunV.gRacLand;
-			if ( b  ==  1 ) {
+			if ( RunV.gRacLand  ==  1 ) {
 				if ( RunV.gRacDistance  >=  2000 && RunV.gRacDistance  <=  2400 ) {
-					if ( RunV.gGateOpen  ==  cf ) {
+					if ( RunV.gGateOpen  ==  true ) {
 						if ( RunV.gRacRunHor[ RunV.gRacRunSortHor[ RunV.gNoofRacingHorse ] ]  >  RunV.gRacLastDistance[ 10 ] - 60000 ) {
 							lGateHide  =  true ;
 						}
 					}
 				} else {
-					if ( RunV.gGateOpen  ==  cf ) {
+					if ( RunV.gGateOpen  ==  true ) {
 						if ( RunV.gRacRunHor[ RunV.gRacRunSortHor[ RunV.gNoofRacingHorse ] ]  >  RunV.gRacLastDistance[ 4 ] ) {
 							lGateHide  =  true;
 						}
 					}
 				}
 			} else {
-				if ( b  ==  3 ) {
+				if ( RunV.gRacLand  ==  3 ) {
 					if ( RunV.gRacDistance  >=  1650 && RunV.gRacDistance  <=  2000 ) {
-						if ( RunV.gGateOpen  ==  cf ) {
+						if ( RunV.gGateOpen  ==  true ) {
 							if ( RunV.gRacRunHor[ RunV.gRacRunSortHor[ RunV.gNoofRacingHorse ] ]  >  RunV.gRacLastDistance[ 10 ]  -  60000 ) {
 								lGateHide  =  true;
 							}
 						}
 					} else {
-						if ( RunV.gGateOpen  ==  cf ) {
+						if ( RunV.gGateOpen  ==  true ) {
 							if ( RunV.gRacRunHor[ RunV.gRacRunSortHor[ RunV.gNoofRacingHorse ] ]  >  RunV.gRacLastDistance[ 4 ] ) {
 								lGateHide  =  true;
 							}
@@ -119,7 +117,7 @@ public partial class MainF : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			if ( lGateHide  ==  cf ) {
+			if ( lGateHide  ==  true ) {
 				UnityEngine.Vector3 lGateHidePos = RunV.gGateObject.transform.position;
 				lGateHidePos.x  = -1000;
 				lGateHidePos.y  = -1000;
@@ -130,9 +128,8 @@ public partial class MainF : UnityEngine.MonoBehaviour
 	}
 	
 	public virtual void ChangeAnimationAction ( int lHorseNo ) {
-		bool cf = true;
 		if ( RunV.gRacRunHor[ lHorseNo ]  >  0 ) {
-			if ( RunV.gHorseAnimationFirstTime[ lHorseNo ]  ==  cf ) {
+			if ( RunV.gHorseAnimationFirstTime[ lHorseNo ]  ==  true ) {
 				RunV.gRunHorse[ lHorseNo ].animation.Stop ();
 				RunV.gRunJockey[ lHorseNo ].animation.Stop ();
 				RunV.gHorseAnimationFirstTime[ lHorseNo ]  =  false;
@@ -205,20 +202,20 @@ public partial class MainF : UnityEngine.MonoBehaviour
 			}
 		} else {
 			if ( CheckHorseAnimationIsPlay ( lHorseNo )  ==  false ) {
-				float a = UnityEngine.Mathf.Floor ( UnityEngine.Random.value * 5 + 1 );
-				if ( a  ==  2 ) {
+				float lStand = UnityEngine.Mathf.Floor ( UnityEngine.Random.value * 5 + 1 );
+				if ( lStand  ==  2 ) {
 					RunV.gRacRunHorseActionNo[ lHorseNo ]  =  10;
 					RunV.gRacRunJockeyActionNo[ lHorseNo ]  =  14;
 				} else {
-					if ( a  ==  3 ) {
+					if ( lStand  ==  3 ) {
 						RunV.gRacRunHorseActionNo[ lHorseNo ]  =  9;
 						RunV.gRacRunJockeyActionNo[ lHorseNo ]  =  15;
 					} else {
-						if ( a  ==  4 ) {
+						if ( lStand  ==  4 ) {
 							RunV.gRacRunHorseActionNo[ lHorseNo ]  =  9;
 							RunV.gRacRunJockeyActionNo[ lHorseNo ]  =  16;
 						} else {
-							if ( a  ==  5 ) {
+							if ( lStand  ==  5 ) {
 								RunV.gRacRunHorseActionNo[ lHorseNo ]  =  11;
 								RunV.gRacRunJockeyActionNo[ lHorseNo ]  =  17;
 							} else {
@@ -236,55 +233,54 @@ public partial class MainF : UnityEngine.MonoBehaviour
 	}
 	
 	public virtual bool CheckHorseAnimationIsPlay ( int lHorseNo ) {
-		bool cf = true;
-		bool a;
-		int b;
-		a = false;
-		b = 1;
-		while ( b  <=  11 ) {
-			if ( RunV.gRunHorse[ lHorseNo ].animation.IsPlaying ( RunV.gRunHorseAction[ b ] )  ==  cf ) {
-				a = true;
+		bool lIsPlay;
+		int lActionNo;
+		lIsPlay = false;
+		lActionNo = 1;
+		while ( lActionNo  <=  11 ) {
+			if ( RunV.gRunHorse[ lHorseNo ].animation.IsPlaying ( RunV.gRunHorseAction[ lActionNo ] )  ==  true ) {
+				lIsPlay = true;
 				break;
 			}
-			b++;
+			lActionNo++;
 		}
-		return a;
+		return lIsPlay;
 	}
 	
 	public virtual void ChangeAnimationSpeed ( int lHorseNo ) {
-		float a = 0;
+		float lSpeed = 0;
 		if ( lHorseNo  ==  RunV.gRacUserControlHorse ) {
 			if ( RunV.gRacMode  >=  8 ) {
-				a  =  1.15f;
+				lSpeed  =  1.15f;
 			} else {
-				a  =  1.2f;
+				lSpeed  =  1.2f;
 			}
 		} else {
 			if ( RunV.gRacStatus  >=  5 && RunV.gRacStatus  <=  7 ) {
-				a  =  1  +  UnityEngine.Random.value * 3 / 10;
+				lSpeed  =  1  +  UnityEngine.Random.value * 3 / 10;
 			} else {
 				if ( RunV.gRacHORMaxSpeed[ lHorseNo ]  >  0 && RunV.gRacRunCurSpeed[ lHorseNo ]  >  0 ) {
-					a  =  1.35f  -  ( 1000 - RunV.gRacRunCurSpeed[ lHorseNo ] ) / 200f * 0.3f;
-					if ( a  >  1.35f ) {
-						a  =  1.35f;
+					lSpeed  =  1.35f  -  ( 1000 - RunV.gRacRunCurSpeed[ lHorseNo ] ) / 200f * 0.3f;
+					if ( lSpeed  >  1.35f ) {
+						lSpeed  =  1.35f;
 					} else {
-						if ( a  <  1.05f ) {
-							a  =  1.05f;
+						if ( lSpeed  <  1.05f ) {
+							lSpeed  =  1.05f;
 						}
 					}
 				}
 			}
 		}
 		if ( RunV.gRacRunHorseActionNo[ lHorseNo ]  >  0 ) {
-			RunV.gRunHorse[ lHorseNo ].animation[ RunV.gRunHorseAction[ RunV.gRacRunHorseActionNo[ lHorseNo ] ] ].speed  =  a;
+			RunV.gRunHorse[ lHorseNo ].animation[ RunV.gRunHorseAction[ RunV.gRacRunHorseActionNo[ lHorseNo ] ] ].speed  =  lSpeed;
 		}
 		if ( RunV.gRacRunJockeyActionNo[ lHorseNo ]  >  0 ) {
-			RunV.gRunJockey[ lHorseNo ].animation[ RunV.gRunJockeyAction[ RunV.gRacRunJockeyActionNo[ lHorseNo ] ] ].speed  =  a;
+			RunV.gRunJockey[ lHorseNo ].animation[ RunV.gRunJockeyAction[ RunV.gRacRunJockeyActionNo[ lHorseNo ] ] ].speed  =  lSpeed;
 		}
 	}
 
 	public virtual void SetCamfocusVector ( UnityEngine.Vector3 lVec , float lAngle , float lDiffDistance , float lY ) {
-		UnityEngine.Vector3 a = new UnityEngine.Vector3 ();
+		UnityEngine.Vector3 lCamVec = new UnityEngine.Vector3 ();
 		if ( lRunCurCamMove  >  lRunCamMove ) {
 			lRunCurCamMove -= 150  *  RunV.gTimeElapsed  *  0.001f;
 			if ( lRunCurCamMove  <  lRunCamMove ) {
@@ -298,19 +294,19 @@ public partial class MainF : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		a.x = lVec.x - lDiffDistance  *  UnityEngine.Mathf.Sin ( ( lAngle - 180 ) / 180f * RunV.gPI );
-		a.z = lVec.z - lDiffDistance  *  UnityEngine.Mathf.Cos ( ( lAngle - 180 ) / 180f * RunV.gPI );
+		lCamVec.x = lVec.x - lDiffDistance  *  UnityEngine.Mathf.Sin ( ( lAngle - 180 ) / 180f * RunV.gPI );
+		lCamVec.z = lVec.z - lDiffDistance  *  UnityEngine.Mathf.Cos ( ( lAngle - 180 ) / 180f * RunV.gPI );
 		if ( lControlHorseCamNo  ==  1 ) {
-			RunV.gMainCamPos.x  =  a.z / 100f;
+			RunV.gMainCamPos.x  =  lCamVec.z / 100f;
 			RunV.gMainCamPos.y  =  ( 300 + lY ) / 100f;
-			RunV.gMainCamPos.z  =  a.x * -1 / 100f;
+			RunV.gMainCamPos.z  =  lCamVec.x * -1 / 100f;
 			RunV.gMainCamRot.x  =  10;
 			RunV.gMainCamRot.y  =  lAngle + lRunCurCamMove - 270;
 			RunV.gMainCamRot.z  =  0;
 		} else {
-			RunV.gMainCamPos.x  =  a.z / 100f;
+			RunV.gMainCamPos.x  =  lCamVec.z / 100f;
 			RunV.gMainCamPos.y  =  ( 220 + lY ) / 100f;
-			RunV.gMainCamPos.z  =  a.x * -1 / 100f;
+			RunV.gMainCamPos.z  =  lCamVec.x * -1 / 100f;
 			RunV.gMainCamRot.x  =  14;
 			RunV.gMainCamRot.y  =  lAngle + lRunCurCamMove - 270;
 			RunV.gMainCamRot.z  =  0;
@@ -322,8 +318,6 @@ public partial class MainF : UnityEngine.MonoBehaviour
 
 	public virtual void SetGatePos () {
 		float lAngle;
-		float b;
-		float c;
 		UnityEngine.Vector3 lEuler;
 		UnityEngine.Vector3 lPos;
 		RunV.gGateObject = UnityEngine.GameObject.Find ( "PlayGround_HK_StartPointGate" );
@@ -334,60 +328,57 @@ public partial class MainF : UnityEngine.MonoBehaviour
 		RunV.gGateObject.animation[ "idle" ].wrapMode  =  UnityEngine.WrapMode.Loop;
 		RunV.gGateObject.animation[ "OpenGate" ].wrapMode  =  UnityEngine.WrapMode.Once;
 		RunV.gGateObject.animation.Play ( "idle" );
-		int cf;
-		cf = RunV.gRacLand;
-		if ( cf  ==  1 ) {
-			b = RunV.gRacDistance;
-			if ( b  ==  1000 ) {
+		if ( RunV.gRacLand  ==  1 ) {
+			if ( RunV.gRacDistance  ==  1000 ) {
 				lGatePos  =  new UnityEngine.Vector3( RunV.gRunGrass1000StartX , 0 , RunV.gRunGrass1000StartZ - 140);
 				lAngle  = RunV.gGateObject.transform.eulerAngles.y + 90;
 				lEuler = RunV.gGateObject.transform.eulerAngles;
 				lEuler.y = lAngle;
 				RunV.gGateObject.transform.eulerAngles = lEuler;
 			} else {
-				if ( b  ==  1200 ) {
+				if ( RunV.gRacDistance  ==  1200 ) {
 					lGatePos  =  new UnityEngine.Vector3( RunV.gRunGrass1200StartX , 0 , RunV.gRunGrass1200StartZ + 140);
 					lAngle  = RunV.gGateObject.transform.eulerAngles.y + 270;
 					lEuler = RunV.gGateObject.transform.eulerAngles;
 					lEuler.y = lAngle;
 					RunV.gGateObject.transform.eulerAngles = lEuler;
 				} else {
-					if ( b  ==  1400 ) {
+					if ( RunV.gRacDistance  ==  1400 ) {
 						lGatePos  =  new UnityEngine.Vector3( RunV.gRunGrass1400StartX , 0 , RunV.gRunGrass1400StartZ + 140);
 						lAngle  = RunV.gGateObject.transform.eulerAngles.y + 270;
 						lEuler = RunV.gGateObject.transform.eulerAngles;
 						lEuler.y = lAngle;
 						RunV.gGateObject.transform.eulerAngles = lEuler;
 					} else {
-						if ( b  ==  1600 ) {
+						if ( RunV.gRacDistance  ==  1600 ) {
 							lGatePos  =  new UnityEngine.Vector3( RunV.gRunGrass1600StartX , 0 , RunV.gRunGrass1600StartZ + 140);
 							lAngle  = RunV.gGateObject.transform.eulerAngles.y + 270;
 							lEuler = RunV.gGateObject.transform.eulerAngles;
 							lEuler.y = lAngle;
 							RunV.gGateObject.transform.eulerAngles = lEuler;
 						} else {
-							if ( b  ==  1800 ) {
+							if ( RunV.gRacDistance  ==  1800 ) {
 								lGatePos  =  new UnityEngine.Vector3( RunV.gRunGrass1800StartX , 0 , RunV.gRunGrass1800StartZ + 140);
 								lAngle  = RunV.gGateObject.transform.eulerAngles.y + 270;
 								lEuler = RunV.gGateObject.transform.eulerAngles;
 								lEuler.y = lAngle;
 								RunV.gGateObject.transform.eulerAngles = lEuler;
 							} else {
-								if ( b  ==  2000 ) {
+								if ( RunV.gRacDistance  ==  2000 ) {
 									lGatePos  =  new UnityEngine.Vector3( RunV.gRunGrass2000StartX , 0 , RunV.gRunGrass2000StartZ - 140);
 									lAngle  = RunV.gGateObject.transform.eulerAngles.y + 90;
 									lEuler = RunV.gGateObject.transform.eulerAngles;
 									lEuler.y = lAngle;
 									RunV.gGateObject.transform.eulerAngles = lEuler;
 								} else {
-									if ( b  ==  2200 ) {
+									if ( RunV.gRacDistance  ==  2200 ) {
 										lGatePos  =  new UnityEngine.Vector3( RunV.gRunGrass2200StartX , 0 , RunV.gRunGrass2200StartZ - 140);
 										lAngle  = RunV.gGateObject.transform.eulerAngles.y + 90;
 										lEuler = RunV.gGateObject.transform.eulerAngles;
 										lEuler.y = lAngle;
 										RunV.gGateObject.transform.eulerAngles = lEuler;
 									} else {
-										if ( b  ==  2400 ) {
+										if ( RunV.gRacDistance  ==  2400 ) {
 											lGatePos  =  new UnityEngine.Vector3( RunV.gRunGrass2400StartX , 0 , RunV.gRunGrass2400StartZ - 140);
 											lAngle  = RunV.gGateObject.transform.eulerAngles.y + 90;
 											lEuler = RunV.gGateObject.transform.eulerAngles;
@@ -402,30 +393,29 @@ public partial class MainF : UnityEngine.MonoBehaviour
 				}
 			}
 		} else {
-			if ( cf  ==  3 ) {
-				c = RunV.gRacDistance;
-				if ( c  ==  1200 ) {
+			if ( RunV.gRacLand  ==  3 ) {
+				if ( RunV.gRacDistance  ==  1200 ) {
 					lGatePos  =  new UnityEngine.Vector3( RunV.gRunDirt1200StartX , 0 , RunV.gRunDirt1200StartZ + 140);
 					lAngle  = RunV.gGateObject.transform.eulerAngles.y + 270;
 					lEuler = RunV.gGateObject.transform.eulerAngles;
 					lEuler.y = lAngle;
 					RunV.gGateObject.transform.eulerAngles = lEuler;
 				} else {
-					if ( c  ==  1650 ) {
+					if ( RunV.gRacDistance  ==  1650 ) {
 						lGatePos  =  new UnityEngine.Vector3( RunV.gRunDirt1650StartX , 0 , RunV.gRunDirt1650StartZ - 140);
 						lAngle  = RunV.gGateObject.transform.eulerAngles.y + 90;
 						lEuler = RunV.gGateObject.transform.eulerAngles;
 						lEuler.y = lAngle;
 						RunV.gGateObject.transform.eulerAngles = lEuler;
 					} else {
-						if ( c  ==  1800 ) {
+						if ( RunV.gRacDistance  ==  1800 ) {
 							lGatePos  =  new UnityEngine.Vector3( RunV.gRunDirt1800StartX , 0 , RunV.gRunDirt1800StartZ - 140);
 							lAngle  = RunV.gGateObject.transform.eulerAngles.y + 90;
 							lEuler = RunV.gGateObject.transform.eulerAngles;
 							lEuler.y = lAngle;
 							RunV.gGateObject.transform.eulerAngles = lEuler;
 						} else {
-							if ( c  ==  2000 ) {
+							if ( RunV.gRacDistance  ==  2000 ) {
 								lGatePos  =  new UnityEngine.Vector3( RunV.gRunDirt2000StartX , 0 , RunV.gRunDirt2000StartZ - 140);
 								lAngle  = RunV.gGateObject.transform.eulerAngles.y + 90;
 								lEuler = RunV.gGateObject.transform.eulerAngles;
@@ -449,18 +439,17 @@ public partial class MainF : UnityEngine.MonoBehaviour
 	}
 
 	public virtual void CalHorsePos () {
-		int lAngle;
-		lAngle  =  RunV.gRacMode;
-		if ( lAngle  ==  6 || lAngle  ==  7 ) {
-			lAngle  =  RunV.gRacStatus;
-			if ( lAngle  ==  6 ) {
+		int lStatus;
+		if ( RunV.gRacMode  ==  6 || RunV.gRacMode  ==  7 ) {
+			lStatus  =  RunV.gRacStatus;
+			if ( lStatus  ==  6 ) {
 				RunV.gRacStatus  =  7;
 			} else {
-				if ( lAngle  ==  7 ) {
+				if ( lStatus  ==  7 ) {
 					RunV.gRacStatus  =  8;
 					RunV.gGateOpen  =  true;
 				} else {
-					if ( lAngle  ==  8 ) {
+					if ( lStatus  ==  8 ) {
 						lRunInterval +=  RunV.gTimeElapsed;
 						if ( lRunInterval  >=  lRunReplyInterval ) {
 							lRunInterval -=  lRunReplyInterval;
@@ -472,13 +461,13 @@ public partial class MainF : UnityEngine.MonoBehaviour
 				}
 			}
 		} else {
-			if ( lAngle  ==  8 ) {
-				lAngle  =  RunV.gRacStatus;
-				if ( lAngle  ==  4 ) {
+			if ( RunV.gRacMode  ==  8 ) {
+				lStatus  =  RunV.gRacStatus;
+				if ( lStatus  ==  4 ) {
 					RunV.gRacRecFinishSignal  =  false;
 					RunV.gRacStatus  =  6;
 				} else {
-					if ( lAngle  ==  6 ) {
+					if ( lStatus  ==  6 ) {
 						lGateDelateCount +=  RunV.gTimeElapsed;
 						if ( lGateDelateCount  >=  3000 ) {
 							RunV.gRacStatus  =  7;
@@ -486,7 +475,7 @@ public partial class MainF : UnityEngine.MonoBehaviour
 							SoundF.gSpeakNo  =  1;
 						}
 					} else {
-						if ( lAngle  ==  7 ) {
+						if ( lStatus  ==  7 ) {
 							lRunCountDownFlag  =  (int)( lRunCountDownFlag + RunV.gTimeElapsed );
 							if ( lRunCountDownFlag  >=  4000 ) {
 								SoundF.SoundPlay ( 0 , SoundF.AudRacingStart , 0.2f , false );
@@ -495,7 +484,7 @@ public partial class MainF : UnityEngine.MonoBehaviour
 								RunV.gRacStatus  =  8;
 							}
 						} else {
-							if ( lAngle  ==  8 ) {
+							if ( lStatus  ==  8 ) {
 								if ( RunV.gGateOpen  ==  false ) {
 									RunV.gGateOpen  =  true;
 								}
@@ -519,7 +508,7 @@ public partial class MainF : UnityEngine.MonoBehaviour
 									}
 								}
 							} else {
-								if ( lAngle  ==  9 ) {
+								if ( lStatus  ==  9 ) {
 									RacingResult_Start ();
 									RunV.gRacMode  =  6;
 									ReadyReplay ();
