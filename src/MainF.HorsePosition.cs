@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using Random = UnityEngine.Random;
 using Object = UnityEngine.Object;
 
@@ -52,14 +51,14 @@ public partial class MainF : MonoBehaviour
 				RunV.gRacRunImageNo[lHorseNo] = RunV.gRacUserImageNext[lHorseNo];
 				if (RunV.gRacUserImageNext[lHorseNo] > 0) RunV.gRacUserImageNext[lHorseNo] = 0;
 				// control action
-				var caseVar = PubF.Left(RunV.gRacUserAction[lHorseNo], 1);
-				if (caseVar == "")
+				string lAction = PubF.Left(RunV.gRacUserAction[lHorseNo], 1);
+				if (lAction == "")
 				{
 					RunV.gRacUserActionPrev[lHorseNo] = " ";
 				}
-				else if (caseVar == "1") // 向前
+				else if (lAction == "1") // 向前
 				{
-					lTempAction = RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+					lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
 					if (RunV.gRacRunHor[lHorseNo] <= RunV.gRacRunDistance[4]) lSpeedMod = RunV.gRacRunCurMaxSpeed[lHorseNo] - 50;
 					else lSpeedMod = RunV.gRacRunCurMaxSpeed[lHorseNo] - 80;
 					// last sprint
@@ -93,9 +92,9 @@ public partial class MainF : MonoBehaviour
 						RunV.gRacUserActionPrev[lHorseNo] = "";
 					}
 				}
-				else if (caseVar == "2") // 向左
+				else if (lAction == "2") // 向左
 				{
-					lTempAction = RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+					lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
 					if (PubF.Right(lTempAction, 2) == "22")
 					{
 						if (RunV.gRacUserLeftImageCount[lHorseNo] == 0 || (RunV.gRacUserImagePrev[lHorseNo] != 6 && RunV.gRacUserImagePrev[lHorseNo] != 5))
@@ -179,9 +178,9 @@ public partial class MainF : MonoBehaviour
 						RunV.gRacRunLeftBoom[lHorseNo] = 0;
 					}
 				}
-				else if (caseVar == "3") // 向右
+				else if (lAction == "3") // 向右
 				{
-					lTempAction = RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+					lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
 					if (PubF.Right(lTempAction, 2) == "33")
 					{
 						if (RunV.gRacUserLeftImageCount[lHorseNo] == 0 || (RunV.gRacUserImagePrev[lHorseNo] != 8 && RunV.gRacUserImagePrev[lHorseNo] != 7))
@@ -251,12 +250,12 @@ public partial class MainF : MonoBehaviour
 						RunV.gRacRunRightBoom[lHorseNo] = 0;
 					}
 				}
-				else if (caseVar == "4")
+				else if (lAction == "4")
 				{
 					// case stop
 					// win action
 					lWinAction = false;
-					lTempAction = RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+					lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
 					if (!(RunV.gRacRunHor[lHorseNo] < RunV.gRacLastDistance[1] || RunF.SortHorseHOR(lHorseNo) != 1))
 					{
 						if (RunV.gRacUserActionPrev[lHorseNo] == "55")
@@ -316,9 +315,9 @@ public partial class MainF : MonoBehaviour
 						}
 					}
 				}
-				else if (caseVar == "5")
+				else if (lAction == "5")
 				{
-					lTempAction = RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+					lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
 					if (PubF.Right(lTempAction, 2) == "55" || PubF.Right(RunV.gRacUserActionPrev[lHorseNo], 1) == "6")
 					{
 						RunV.gRacRunImageNo[lHorseNo] = 10;
@@ -342,9 +341,9 @@ public partial class MainF : MonoBehaviour
 						RunV.gRacUserActionPrev[lHorseNo] = "5";
 					}
 				}
-				else if (caseVar == "6")
+				else if (lAction == "6")
 				{
-					lTempAction = RuntimeServices.op_Addition(RunV.gRacUserActionPrev[lHorseNo], RunV.gRacUserAction[lHorseNo]);
+					lTempAction = RunV.gRacUserActionPrev[lHorseNo] + RunV.gRacUserAction[lHorseNo];
 					if (PubF.Right(lTempAction, 2) == "66" || PubF.Right(RunV.gRacUserActionPrev[lHorseNo], 1) == "5")
 					{
 						RunV.gRacRunImageNo[lHorseNo] = 12;
@@ -368,11 +367,10 @@ public partial class MainF : MonoBehaviour
 						RunV.gRacUserActionPrev[lHorseNo] = "6";
 					}
 				}
-				RunV.gRacUserActionClick[lHorseNo] = RuntimeServices.op_Addition(RunV.gRacUserActionClick[lHorseNo], RunV.gRacUserActionPrev[lHorseNo]);
+				RunV.gRacUserActionClick[lHorseNo] = RunV.gRacUserActionClick[lHorseNo] + RunV.gRacUserActionPrev[lHorseNo];
 				RunV.gRacUserActionClick[lHorseNo] = PubF.Right(RunV.gRacUserActionClick[lHorseNo], 3);
 				// case no action
-				var caseVar1 = PubF.Left(RunV.gRacUserAction[lHorseNo], 1);
-				if (caseVar1 == "")
+				if (PubF.Left(RunV.gRacUserAction[lHorseNo], 1) == "")
 				{
 					// 自動加速
 					if (!(RunV.gRacRunHor[lHorseNo] <= 2000 || RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[4]))
@@ -380,20 +378,19 @@ public partial class MainF : MonoBehaviour
 						lSpAddSpeed = 0;
 						if (RunF.CheckFrontHorseDistance(lHorseNo) >= 520)
 						{
-							var caseVar2 = RunV.gRacHORRunningMethod[lHorseNo];
-							if (caseVar2 == 1)
+							if (RunV.gRacHORRunningMethod[lHorseNo] == 1)
 							{
 								lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f);
 							}
-							else if (caseVar2 == 2)
+							else if (RunV.gRacHORRunningMethod[lHorseNo] == 2)
 							{
 								lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f);
 							}
-							else if (caseVar2 == 3)
+							else if (RunV.gRacHORRunningMethod[lHorseNo] == 3)
 							{
 								lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f);
 							}
-							else if (caseVar2 == 4)
+							else if (RunV.gRacHORRunningMethod[lHorseNo] == 4)
 							{
 								lSpAddSpeed = 0.1f + (1 - RunV.gRacHORControl[lHorseNo] / 100f);
 							}
@@ -422,8 +419,8 @@ public partial class MainF : MonoBehaviour
 						}
 					}
 				}
-				var caseVar3 = PubF.Left(RunV.gRacUserAction[lHorseNo], 1);
-				if (caseVar3 == "1" || caseVar3 == "5" || caseVar3 == "6")
+				lAction = PubF.Left(RunV.gRacUserAction[lHorseNo], 1);
+				if (lAction == "1" || lAction == "5" || lAction == "6")
 				{
 				}
 				else if (RunV.gRacRunHor[lHorseNo] < RunV.gRacRunDistance[4])
@@ -499,15 +496,14 @@ public partial class MainF : MonoBehaviour
 			// FirstLeftTurn speed
 			if (RunV.gRacDistance != 1000 && RunV.gRacRunHor[lHorseNo] >= 2000 && RunV.gRacRunHor[lHorseNo] <= RunV.gRacFirstDistance[2])
 			{
-				var caseVar4 = RunV.gRacDistance;
-				if (caseVar4 == 1200)
+				if (RunV.gRacDistance == 1200)
 				{
 					if (RunV.gRacRunRemindRight[lHorseNo] < 50)
 					{
 						RunV.gRacRunRemindRight[lHorseNo] += 50;
 					}
 				}
-				else if (caseVar4 == 1650 || caseVar4 == 2000)
+				else if (RunV.gRacDistance == 1650 || RunV.gRacDistance == 2000)
 				{
 					if (RunV.gRacRunRemindRight[lHorseNo] < 60)
 					{
@@ -539,8 +535,7 @@ public partial class MainF : MonoBehaviour
 				RunV.gRacRunRemindSpeed[lHorseNo] += RunV.gRacRunRemindFrontNext[lHorseNo];
 				RunV.gRacRunRemindFrontNext[lHorseNo] = 0;
 			}
-			var caseVar5 = RunV.gRacHORRunningMethod[lHorseNo];
-			if (caseVar5 == 1)
+			if (RunV.gRacHORRunningMethod[lHorseNo] == 1)
 			{
 				lRunAIDistance1 = (long)(1000 + (5000 - (RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
 				if (RunV.gRacRunHor[lHorseNo] < lRunAIDistance1)
@@ -549,7 +544,7 @@ public partial class MainF : MonoBehaviour
 					RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * lSpMod;
 				}
 			}
-			else if (caseVar5 == 2)
+			else if (RunV.gRacHORRunningMethod[lHorseNo] == 2)
 			{
 				lRunAIDistance1 = (long)(RunV.gRacFirstDistance[1] - 3000 + (5000 - (RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
 				if (RunV.gRacRunHor[lHorseNo] < lRunAIDistance1)
@@ -558,7 +553,7 @@ public partial class MainF : MonoBehaviour
 					RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * lSpMod;
 				}
 			}
-			else if (caseVar5 == 3)
+			else if (RunV.gRacHORRunningMethod[lHorseNo] == 3)
 			{
 				lRunAIDistance1 = (long)(RunV.gRacFirstDistance[1] + 3000 + (5000 - (RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
 				if (RunV.gRacRunHor[lHorseNo] < lRunAIDistance1)
@@ -567,7 +562,7 @@ public partial class MainF : MonoBehaviour
 					RunV.gRacRunRemindSpeed[lHorseNo] = RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacRunRemindSpeed[lHorseNo] - (RunV.gRacHORMaxSpeed[lHorseNo] - 300)) * lSpMod;
 				}
 			}
-			else if (caseVar5 == 4)
+			else if (RunV.gRacHORRunningMethod[lHorseNo] == 4)
 			{
 				lRunAIDistance1 = (long)(RunV.gRacFirstDistance[1] + 8000 + (5000 - (RunV.gRacHORStarting[lHorseNo] / 100f * 5000)));
 				if (RunV.gRacRunHor[lHorseNo] < lRunAIDistance1)

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 public partial class MainF : MonoBehaviour
 {
@@ -23,7 +22,7 @@ public partial class MainF : MonoBehaviour
 				RunV.gRacRunVer[ horse ]= ((float)(double.Parse( RunV.gGDArr[ 0 ])));
 				lRunReplayVerStr[ RunV.gRacReplayCount ]=RunV.gGDArr[ 1 ];
 				RunV.gGDArr= PubF.getData( lRunReplayImageNoStr[ RunV.gRacReplayCount ],RunV.gSep);
-				RunV.gRacRunImageStr[ horse ]=RuntimeServices.op_Addition( RunV.gGDArr[ 0 ],RunV.gSep);
+				RunV.gRacRunImageStr[ horse ]=RunV.gGDArr[ 0 ]+RunV.gSep;
 				lRunReplayImageNoStr[ RunV.gRacReplayCount ]=RunV.gGDArr[ 1 ];
 				RunV.gGDArr= PubF.getData( lRunReplayCurSpeedStr[ RunV.gRacReplayCount ],RunV.gSep);
 				RunV.gRacRunCurSpeed[ horse ]= ((float)(double.Parse( RunV.gGDArr[ 0 ])));
@@ -39,11 +38,10 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void  SoundControl ()
 	{
-		const bool TRUE = true;
 		if( RunV.gRacUserControlHorse >0 ) lLastPeopleSoundHorNo= RunV.gRacUserControlHorse ;
 		else if( lRunViewerFocusHorse ==0 ) lLastPeopleSoundHorNo= RunV.gRacRunSortHor[ 1 ];
 		else           lLastPeopleSoundHorNo= lRunViewerFocusHorse ;
-		if( (RunV.gRacMode !=6) && (SoundF.gSoundOpen ==TRUE )         && (RunV.gRacStatus >=8 ) )
+		if( (RunV.gRacMode !=6) && (SoundF.gSoundOpen ==true )         && (RunV.gRacStatus >=8 ) )
 		{
 			if( RunV.gRacUserControlHorse ==0 )
 			{
@@ -56,42 +54,42 @@ public partial class MainF : MonoBehaviour
 					if( lRunningSoundVolume>0 ) lRunningSoundVolume-= 0.1f * RunV.gTimeElapsed * 0.001f;
 					else              lRunningSoundVolume= 0 ;
 				}
-				SoundF.SoundPlay( 1 ,SoundF.AudHorseRun, lRunningSoundVolume ,TRUE );
+				SoundF.SoundPlay( 1 ,SoundF.AudHorseRun, lRunningSoundVolume ,true );
 			}
 			if( !(RunV.gRacRunHor[ lLastPeopleSoundHorNo ]<RunV.gRacRunDistance[ 4 ])
 				&& !(RunV.gRacRunHor[ lLastPeopleSoundHorNo ]>RunV.gRacDistance *100) )
 			{
 				if( lRunningSoundVolume>=0.6f ) lRunningSoundVolume= 0.6f ;
 				else                  lRunningSoundVolume+= 0.2f * RunV.gTimeElapsed * 0.001f;
-				SoundF.SoundPlay( 2 ,SoundF.AudPeople1, lRunningSoundVolume ,TRUE );
-				SoundF.SoundPlay( 0, SoundF.AudPeople4 ,lRunningSoundVolume ,TRUE );
+				SoundF.SoundPlay( 2 ,SoundF.AudPeople1, lRunningSoundVolume ,true );
+				SoundF.SoundPlay( 0, SoundF.AudPeople4 ,lRunningSoundVolume ,true );
 			}
 			else if( !(RunV.gRacRunHor[ lLastPeopleSoundHorNo ]<= RunV.gRacDistance *100) )
 			{
 				lRunningSoundVolume-= 0.4f * RunV.gTimeElapsed * 0.001f;
 				if( lRunningSoundVolume>0 ) 
 				{
-					SoundF.SoundPlay( 2 ,SoundF.AudPeople1, lRunningSoundVolume ,TRUE );
-					SoundF.SoundPlay( 0 ,SoundF.AudPeople4, lRunningSoundVolume ,TRUE );
+					SoundF.SoundPlay( 2 ,SoundF.AudPeople1, lRunningSoundVolume ,true );
+					SoundF.SoundPlay( 0 ,SoundF.AudPeople4, lRunningSoundVolume ,true );
 				}
 			}
 		}
-		else if( ((RunV.gRacMode ==6)                     && (SoundF.gSoundOpen ==TRUE)) )
+		else if( ((RunV.gRacMode ==6)                     && (SoundF.gSoundOpen ==true)) )
 		{
 			if( !(RunV.gRacRunHor[ lLastPeopleSoundHorNo ]<= RunV.gRacDistance *100) )
 			{
 				lRunningSoundVolume-= 0.4f * RunV.gTimeElapsed * 0.001f;
 				if( lRunningSoundVolume>=0 )
 				{
-					if( RunV.gRacGroup >0 ) SoundF.SoundPlay( 1 ,SoundF.AudRunningBG3, lRunningSoundVolume ,TRUE );
-					else                    SoundF.SoundPlay( 1 ,SoundF.AudRunningBG2, lRunningSoundVolume ,TRUE );
+					if( RunV.gRacGroup >0 ) SoundF.SoundPlay( 1 ,SoundF.AudRunningBG3, lRunningSoundVolume ,true );
+					else                    SoundF.SoundPlay( 1 ,SoundF.AudRunningBG2, lRunningSoundVolume ,true );
 				}
 			}
 			else
 			{
 				lRunningSoundVolume= 0.3f ;
-				if( RunV.gRacGroup >0 ) SoundF.SoundPlay( 1 ,SoundF.AudRunningBG3, lRunningSoundVolume ,TRUE );
-				else                    SoundF.SoundPlay( 1 ,SoundF.AudRunningBG2, lRunningSoundVolume ,TRUE );
+				if( RunV.gRacGroup >0 ) SoundF.SoundPlay( 1 ,SoundF.AudRunningBG3, lRunningSoundVolume ,true );
+				else                    SoundF.SoundPlay( 1 ,SoundF.AudRunningBG2, lRunningSoundVolume ,true );
 			}
 		}
 	}
@@ -118,7 +116,7 @@ public partial class MainF : MonoBehaviour
 		lUserTotalWin= ((long)( Mathf.Floor(((float)( lUserTotalWin ))) ));
 		lUserTotalQ= ((long)( BetF.gBetQPay[ lQNo1, lQNo2 ]*BetF.gBetQBet[ lQNo1, lQNo2 ] ));
 		lUserTotalQ= ((long)( Mathf.Floor(((float)( lUserTotalQ ))) ));
-		lUserTotalTemp= ((long)( lUserTotalWin+lUserTotalQ ));
+		lUserTotalTemp= lUserTotalWin+lUserTotalQ;
 		lUserTotalCount= 0 ;
 		MenuF.getRecordFromINI();
 		if( !(BetF.gBetTotalWin +BetF.gBetTotalQ <=0) )
@@ -133,22 +131,22 @@ public partial class MainF : MonoBehaviour
 			lOldLevelPer= MenuF.gRecordLevelPer;
 			if( !(levelGain==0) )
 			{
-				if(lOldLevel <= 2){levelGain= ((float)( levelGain /10 ));}
-				else if(lOldLevel <= 9){levelGain= ((float)( levelGain /20 ));}
-				else if(lOldLevel <=19){levelGain= ((float)( levelGain /30 ));}
-				else if(lOldLevel <=29){levelGain= ((float)( levelGain /40 ));}
-				else if(lOldLevel <=39){levelGain= ((float)( levelGain /50 ));}
-				else if(lOldLevel <=49){levelGain= ((float)( levelGain /60 ));}
-				else if(lOldLevel <=59){levelGain= ((float)( levelGain /70 ));}
-				else if(lOldLevel <=69){levelGain= ((float)( levelGain /80 ));}
-				else if(lOldLevel <=79){levelGain= ((float)( levelGain /90 ));}
-				else if(lOldLevel <=89){levelGain= ((float)( levelGain /100 ));}
-				else if(lOldLevel <=99){levelGain= ((float)( levelGain /110 ));}
-				else if(lOldLevel <=109){levelGain= ((float)( levelGain /130 ));}
-				else if(lOldLevel <=119){levelGain= ((float)( levelGain /150 ));}
-				else if(lOldLevel <=129){levelGain= ((float)( levelGain /170 ));}
-				else if(lOldLevel <=139){levelGain= ((float)( levelGain /190 ));}
-				else                   {levelGain= ((float)( levelGain /210 ));}
+				if(lOldLevel <= 2){levelGain= levelGain /10;}
+				else if(lOldLevel <= 9){levelGain= levelGain /20;}
+				else if(lOldLevel <=19){levelGain= levelGain /30;}
+				else if(lOldLevel <=29){levelGain= levelGain /40;}
+				else if(lOldLevel <=39){levelGain= levelGain /50;}
+				else if(lOldLevel <=49){levelGain= levelGain /60;}
+				else if(lOldLevel <=59){levelGain= levelGain /70;}
+				else if(lOldLevel <=69){levelGain= levelGain /80;}
+				else if(lOldLevel <=79){levelGain= levelGain /90;}
+				else if(lOldLevel <=89){levelGain= levelGain /100;}
+				else if(lOldLevel <=99){levelGain= levelGain /110;}
+				else if(lOldLevel <=109){levelGain= levelGain /130;}
+				else if(lOldLevel <=119){levelGain= levelGain /150;}
+				else if(lOldLevel <=129){levelGain= levelGain /170;}
+				else if(lOldLevel <=139){levelGain= levelGain /190;}
+				else                   {levelGain= levelGain /210;}
 			}
 			else          {levelGain= 0 ;}
 			levelGain= PubF.Round( levelGain, 1);
@@ -256,14 +254,13 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void  Draw_FootHole ( int  lHorseNo )
 	{
-		const bool YES = true;
 		bool placeHole;
 		placeHole= true ;
 		if( !(RunV.gRacRunHor[ lHorseNo ] - lOldHorseHor[ lHorseNo ] >= 250.0f) ) placeHole= false ;
 		else{ lOldHorseHor[ lHorseNo ]= RunV.gRacRunHor[ lHorseNo ];}
 		if( (RunV.gRacUserControlHorse ==0)         && !(RunV.gRacRunHor[ lHorseNo ]<=0)
 		  && !(RunV.gRacRunHor[ lHorseNo ]<= RunV.gRacDistance *100+2500) ) placeHole= false ;
-		if( placeHole ==YES )
+		if( placeHole ==true )
 		{
 			lHorseHoleCur[ lHorseNo ]= lHorseHoleCur[ lHorseNo ] +1;
 			if( lHorseHoleCur[ lHorseNo ]>30 ) lHorseHoleCur[ lHorseNo ]= 1;
@@ -363,9 +360,9 @@ public partial class MainF : MonoBehaviour
 		MenuF.Draw_Level( lCurLevel, 582, 420, 64, 64 );
 		GUI.matrix = Matrix4x4.Scale(new Vector3( PubF.ALeft( 1.2f ), PubF.ATop( 1.3f ), 1f));
 		GUI.color = Color.white;
-		GUI.Label( new Rect( 460, 367, 100, 30), RuntimeServices.op_Addition("Lv ", lCurLevel.ToString()));
+		GUI.Label( new Rect( 460, 367, 100, 30), "Lv "+lCurLevel.ToString());
 		GUI.color = Color.green;
-		GUI.Label( new Rect( 460, 387, 100, 30), RuntimeServices.op_Addition(PubF.Round( lCurLevelPer,1).ToString(),"%"));
+		GUI.Label( new Rect( 460, 387, 100, 30), PubF.Round( lCurLevelPer,1).ToString()+"%");
 		GUI.color = Color.yellow;
 		if(lCurLevelPer== lNewLevelPer && lCurLevel== lNewLevel)
 		{

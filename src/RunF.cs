@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Math = System.Math;
 using String = System.String;
