@@ -4,7 +4,6 @@ public partial class MainF: MonoBehaviour
 {
     public virtual void CalHorseRunAvgSpeed(int lHorseNo, float lTempSpeed)
     {
-        bool alwaysTrue = true;
         int section;
         section = 0;
         int sectionCount;
@@ -13,9 +12,7 @@ public partial class MainF: MonoBehaviour
         leaderNo = 0;
         float powerBonus;
         powerBonus = 0;
-        section = 0;
-        float distance = RunV.gRacDistance;
-        if (distance == 1000 || distance == 1400 || distance == 1800 || distance == 2200) {
+        if (RunV.gRacDistance == 1000 || RunV.gRacDistance == 1400 || RunV.gRacDistance == 1800 || RunV.gRacDistance == 2200) {
             if (RunV.gRacRunHor[lHorseNo] >= 15000 && RunV.gRacRunHor[lHorseNo] <= 20000) {
                 section = 1;
             } else if (RunV.gRacRunHor[lHorseNo] >= 20000 && RunV.gRacRunHor[lHorseNo] <= 60000) {
@@ -29,7 +26,7 @@ public partial class MainF: MonoBehaviour
             } else if (RunV.gRacRunHor[lHorseNo] >= 180000 && RunV.gRacRunHor[lHorseNo] <= 220000) {
                 section = 6;
             }
-        } else if (distance == 1200 || distance == 1600 || distance == 2000 || distance == 2400) {
+        } else if (RunV.gRacDistance == 1200 || RunV.gRacDistance == 1600 || RunV.gRacDistance == 2000 || RunV.gRacDistance == 2400) {
             if (RunV.gRacRunHor[lHorseNo] >= 15000 && RunV.gRacRunHor[lHorseNo] <= 40000) {
                 section = 1;
             } else if (RunV.gRacRunHor[lHorseNo] >= 40000 && RunV.gRacRunHor[lHorseNo] <= 80000) {
@@ -43,7 +40,7 @@ public partial class MainF: MonoBehaviour
             } else if (RunV.gRacRunHor[lHorseNo] >= 200000 && RunV.gRacRunHor[lHorseNo] <= 240000) {
                 section = 6;
             }
-        } else if (distance == 1650) {
+        } else if (RunV.gRacDistance == 1650) {
             if (RunV.gRacRunHor[lHorseNo] >= 15000 && RunV.gRacRunHor[lHorseNo] <= 45000) {
                 section = 1;
             } else if (RunV.gRacRunHor[lHorseNo] >= 45000 && RunV.gRacRunHor[lHorseNo] <= 85000) {
@@ -66,8 +63,7 @@ public partial class MainF: MonoBehaviour
         if (RunV.gRacRunHor[lHorseNo] >= RunV.gRacRunDistance[4] && RunV.gRacRunHor[lHorseNo] <= RunV.gRacLastDistance[4]) {
             section = 0;
         }
-        int curSection = section;
-        if (curSection == 1) {
+        if (section == 1) {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 0) {
                 RunV.gRacRunAvgSpeedCurPart[lHorseNo] = 1;
             }
@@ -77,7 +73,7 @@ public partial class MainF: MonoBehaviour
             }
             RunV.gRacRunAvgPos1[lHorseNo] = RunV.gRacRunAvgPos1[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
-        } else if (curSection == 2) {
+        } else if (section == 2) {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 1) {
                 if (RunV.gRacRunAvgSpeedCount[lHorseNo] > 0) {
                     RunV.gRacRunAvgSpeed1[lHorseNo] = RunV.gRacRunAvgSpeed1[lHorseNo] / RunV.gRacRunAvgSpeedCount[lHorseNo];
@@ -98,7 +94,7 @@ public partial class MainF: MonoBehaviour
             }
             RunV.gRacRunAvgPos2[lHorseNo] = RunV.gRacRunAvgPos2[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
-        } else if (curSection == 3) {
+        } else if (section == 3) {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 2) {
                 if (RunV.gRacRunAvgSpeedCount[lHorseNo] > 0) {
                     RunV.gRacRunAvgSpeed2[lHorseNo] = RunV.gRacRunAvgSpeed2[lHorseNo] / RunV.gRacRunAvgSpeedCount[lHorseNo];
@@ -119,7 +115,7 @@ public partial class MainF: MonoBehaviour
             }
             RunV.gRacRunAvgPos3[lHorseNo] = RunV.gRacRunAvgPos3[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
-        } else if (curSection == 4) {
+        } else if (section == 4) {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 3) {
                 if (RunV.gRacRunAvgSpeedCount[lHorseNo] > 0) {
                     RunV.gRacRunAvgSpeed3[lHorseNo] = RunV.gRacRunAvgSpeed3[lHorseNo] / RunV.gRacRunAvgSpeedCount[lHorseNo];
@@ -142,7 +138,7 @@ public partial class MainF: MonoBehaviour
             }
             RunV.gRacRunAvgPos4[lHorseNo] = RunV.gRacRunAvgPos4[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
-        } else if (curSection == 5) {
+        } else if (section == 5) {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 4) {
                 if (RunV.gRacRunAvgSpeedCount[lHorseNo] > 0) {
                     RunV.gRacRunAvgSpeed4[lHorseNo] = RunV.gRacRunAvgSpeed4[lHorseNo] / RunV.gRacRunAvgSpeedCount[lHorseNo];
@@ -165,7 +161,7 @@ public partial class MainF: MonoBehaviour
             }
             RunV.gRacRunAvgPos5[lHorseNo] = RunV.gRacRunAvgPos5[lHorseNo] + RunF.SortHorseHOR(lHorseNo);
             RunV.gRacRunAvgSpeedCount[lHorseNo] = RunV.gRacRunAvgSpeedCount[lHorseNo] + 1;
-        } else if (curSection == 6) {
+        } else if (section == 6) {
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] == 5) {
                 if (RunV.gRacRunAvgSpeedCount[lHorseNo] > 0) {
                     RunV.gRacRunAvgSpeed5[lHorseNo] = RunV.gRacRunAvgSpeed5[lHorseNo] / RunV.gRacRunAvgSpeedCount[lHorseNo];
@@ -195,9 +191,6 @@ public partial class MainF: MonoBehaviour
             neverFast = false;
             int curPos;
             curPos = 0;
-            doneSections = 0;
-            pacingSum = 0;
-            avgPos = 0;
             if (RunV.gRacRunAvgSpeedCurPart[lHorseNo] >= 2) {
                 doneSections = doneSections + 1;
                 pacingSum = pacingSum + RunF.getPacingStatusPoint(RunV.gRacRunAvgSpeed1[lHorseNo], RunV.gRacRunAvgSpeedFast1[lHorseNo], RunV.gRacRunAvgPos1[lHorseNo], RunV.gRacHORRMPos[lHorseNo]);
@@ -223,16 +216,13 @@ public partial class MainF: MonoBehaviour
                 pacingSum = pacingSum + RunF.getPacingStatusPoint(RunV.gRacRunAvgSpeed5[lHorseNo], RunV.gRacRunAvgSpeedFast5[lHorseNo], RunV.gRacRunAvgPos5[lHorseNo], RunV.gRacHORRMPos[lHorseNo]);
                 avgPos = avgPos + RunV.gRacRunAvgPos5[lHorseNo];
             }
-            neverFast = false;
             if (RunV.gRacRunAvgSpeedFast1[lHorseNo] + RunV.gRacRunAvgSpeedFast2[lHorseNo] + RunV.gRacRunAvgSpeedFast3[lHorseNo] + RunV.gRacRunAvgSpeedFast4[lHorseNo] + RunV.gRacRunAvgSpeedFast5[lHorseNo] == 0) {
                 neverFast = true;
             }
             avgPos = avgPos / doneSections;
             RunV.gRacRunWind[lHorseNo] = 1;
-            int doneCount, runMethod;
             if (!RunV.gRacComputerControl[lHorseNo]) {
-                doneCount = doneSections;
-                if (doneCount == 2) {
+                if (doneSections == 2) {
                     if (pacingSum >= 6) {
                         RunV.gRacRunWind[lHorseNo] = 4;
                     } else if (pacingSum >= 4) {
@@ -241,7 +231,7 @@ public partial class MainF: MonoBehaviour
                         RunV.gRacRunWind[lHorseNo] = 2;
                     }
                 }
-                else if (doneCount == 3) {
+                else if (doneSections == 3) {
                     if (pacingSum >= 9) {
                         RunV.gRacRunWind[lHorseNo] = 4;
                     } else if (pacingSum >= 7) {
@@ -250,7 +240,7 @@ public partial class MainF: MonoBehaviour
                         RunV.gRacRunWind[lHorseNo] = 2;
                     }
                 }
-                else if (doneCount == 4) {
+                else if (doneSections == 4) {
                     if (pacingSum >= 12)
                     {
                         RunV.gRacRunWind[lHorseNo] = 4;
@@ -264,7 +254,7 @@ public partial class MainF: MonoBehaviour
                         RunV.gRacRunWind[lHorseNo] = 2;
                     }
                 }
-                else if (doneCount == 5) {
+                else if (doneSections == 5) {
                     if (pacingSum >= 13) {
                         RunV.gRacRunWind[lHorseNo] = 4;
                     }
@@ -291,20 +281,19 @@ public partial class MainF: MonoBehaviour
                     } else {
                         RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 110;
                     }
-                } else if (neverFast == alwaysTrue) {
+                } else if (neverFast) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 30;
                 }
-                runMethod = RunV.gRacHORRunningMethod[lHorseNo];
-                if (runMethod == 1) {
+                if (RunV.gRacHORRunningMethod[lHorseNo] == 1) {
                     powerBonus = Mathf.Floor((RunV.gRacRunHor[leaderNo] - RunV.gRacRunHor[lHorseNo]) / 55f);
                 }
-                else if (runMethod == 2) {
+                else if (RunV.gRacHORRunningMethod[lHorseNo] == 2) {
                     powerBonus = Mathf.Floor((RunV.gRacRunHor[leaderNo] - RunV.gRacRunHor[lHorseNo]) / 50f);
                 }
-                else if (runMethod == 3) {
+                else if (RunV.gRacHORRunningMethod[lHorseNo] == 3) {
                     powerBonus = Mathf.Floor((RunV.gRacRunHor[leaderNo] - RunV.gRacRunHor[lHorseNo]) / 45f);
                 }
-                else if (runMethod == 4) {
+                else if (RunV.gRacHORRunningMethod[lHorseNo] == 4) {
                     powerBonus = Mathf.Floor((RunV.gRacRunHor[leaderNo] - RunV.gRacRunHor[lHorseNo]) / 40f);
                 }
                 if (powerBonus > 200) {
@@ -316,19 +305,17 @@ public partial class MainF: MonoBehaviour
             speedBonus = 0;
             int gapBonus;
             gapBonus = 0;
-            speedBonus = 0;
             curPos = RunF.SortHorseHOR(lHorseNo);
-            var runingMethod = RunV.gRacHORRunningMethod[lHorseNo];
-            if (runingMethod == 1) {
+            if (RunV.gRacHORRunningMethod[lHorseNo] == 1) {
                 speedBonus = 20;
             }
-            else if (runingMethod == 2) {
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 2) {
                 speedBonus = 25;
             }
-            else if (runingMethod == 3) {
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 3) {
                 speedBonus = 35;
             }
-            else if (runingMethod == 4) {
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 4) {
                 speedBonus = 45;
             }
             if (!RunV.gRacComputerControl[lHorseNo]) {
@@ -371,9 +358,8 @@ public partial class MainF: MonoBehaviour
             float method4Bonus;
             method4Bonus = 0;
             int horseIdx;
-            horseIdx = 1;
             int horseMethod;
-            for (; horseIdx <= RunV.gNoofRacingHorse; horseIdx++) {
+            for (horseIdx = 1; horseIdx <= RunV.gNoofRacingHorse; horseIdx++) {
                 horseMethod = RunV.gRacHORRunningMethod[horseIdx];
                 if (horseMethod == 1) {
                     method1Count = method1Count + 1;
@@ -388,86 +374,79 @@ public partial class MainF: MonoBehaviour
                     method4Count = method4Count + 1;
                 }
             }
-            method1Bonus = 0;
-            method2Bonus = 0;
-            method3Bonus = 0;
-            method4Bonus = 0;
-            var firstAndSeconhCount = method1Count + method2Count;
-            if (firstAndSeconhCount == 1) {
+            int firstAndSecondCount = method1Count + method2Count;
+            if (firstAndSecondCount == 1) {
                 method1Bonus = 30;
                 method2Bonus = 30;
-            } else if (firstAndSeconhCount == 2) {
+            } else if (firstAndSecondCount == 2) {
                 method1Bonus = 20;
                 method2Bonus = 20;
-            } else if (firstAndSeconhCount == 3) {
+            } else if (firstAndSecondCount == 3) {
                 method1Bonus = 10;
                 method2Bonus = 10;
-            } else if (firstAndSeconhCount == 11) {
+            } else if (firstAndSecondCount == 11) {
                 method3Bonus = 10;
                 method4Bonus = 10;
-            } else if (firstAndSeconhCount == 12) {
+            } else if (firstAndSecondCount == 12) {
                 method3Bonus = 20;
                 method4Bonus = 20;
-            } else if (firstAndSeconhCount == 13) {
+            } else if (firstAndSecondCount == 13) {
                 method3Bonus = 30;
                 method4Bonus = 30;
             }
-            var curRunMethod = RunV.gRacHORRunningMethod[lHorseNo];
-            if (curRunMethod == 1) {
+            if (RunV.gRacHORRunningMethod[lHorseNo] == 1) {
                 RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + method1Bonus;
             }
-            else if (curRunMethod == 2) {
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 2) {
                 RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + method2Bonus;
             }
-            else if (curRunMethod == 3) {
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 3) {
                 RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + method3Bonus;
             }
-            else if (curRunMethod == 4) {
+            else if (RunV.gRacHORRunningMethod[lHorseNo] == 4) {
                 RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + method4Bonus;
             }
-            var weather = RunV.gRacWeather;
-            if (weather == 1) {
-                float nTempFloat = Mathf.Floor(avgPos);
-                if (nTempFloat == 1 || nTempFloat == 2) {
+            if (RunV.gRacWeather == 1) {
+                float avgPosFloor = Mathf.Floor(avgPos);
+                if (avgPosFloor == 1 || avgPosFloor == 2) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 20;
-                } else if (nTempFloat == 3 || nTempFloat == 4) {
+                } else if (avgPosFloor == 3 || avgPosFloor == 4) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 15;
-                } else if (nTempFloat == 5 || nTempFloat == 6) {
+                } else if (avgPosFloor == 5 || avgPosFloor == 6) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 10;
                 }
-            } else if (weather == 2 || weather == 3) {
-            } else if (weather == 4) {
-                float nTempFloat = Mathf.Floor(avgPos);
-                if (nTempFloat == 7 || nTempFloat == 8) {
+            } else if (RunV.gRacWeather == 2 || RunV.gRacWeather == 3) {
+            } else if (RunV.gRacWeather == 4) {
+                float avgPosFloor = Mathf.Floor(avgPos);
+                if (avgPosFloor == 7 || avgPosFloor == 8) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 10;
-                } else if (nTempFloat == 9 || nTempFloat == 10 || nTempFloat == 11) {
+                } else if (avgPosFloor == 9 || avgPosFloor == 10 || avgPosFloor == 11) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 15;
-                } else if (nTempFloat == 12 || nTempFloat == 13 || nTempFloat == 14) {
+                } else if (avgPosFloor == 12 || avgPosFloor == 13 || avgPosFloor == 14) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 20;
                 }
-            } else if (weather == 5) {
-            } else if (weather == 6) {
-                float nTempFloat  = Mathf.Floor(avgPos);
-                if (nTempFloat == 3 || nTempFloat == 4) {
+            } else if (RunV.gRacWeather == 5) {
+            } else if (RunV.gRacWeather == 6) {
+                float avgPosFloor = Mathf.Floor(avgPos);
+                if (avgPosFloor == 3 || avgPosFloor == 4) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 10;
-                } else if (nTempFloat == 5 || nTempFloat == 6) {
+                } else if (avgPosFloor == 5 || avgPosFloor == 6) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 15;
-                } else if (nTempFloat == 7 || nTempFloat == 8) {
+                } else if (avgPosFloor == 7 || avgPosFloor == 8) {
                     RunV.gRacRunCurTopPower[lHorseNo] = RunV.gRacRunCurTopPower[lHorseNo] + 20;
                 }
             }
             RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo];
-            if (RunV.gRacComputerControl[lHorseNo] == alwaysTrue) {
-                var clss = RunV.gRacClass;
-                if (clss == 8) {
+            if (RunV.gRacComputerControl[lHorseNo]) {
+                if (RunV.gRacClass == 8) {
                     RunV.gRacRunCurTopPower[lHorseNo] = Mathf.Floor(Random.value * 100) + 800;
-                } else if (clss == 7) {
+                } else if (RunV.gRacClass == 7) {
                     if (RunV.gRacSession == 2) {
                         RunV.gRacRunCurTopPower[lHorseNo] = Mathf.Floor(Random.value * 100) + 800;
                     } else {
                         RunV.gRacRunCurTopPower[lHorseNo] = Mathf.Floor(Random.value * 100) + 800;
                     }
-                } else if (clss == 6) {
+                } else if (RunV.gRacClass == 6) {
                     if (RunV.gRacSession == 2) {
                         RunV.gRacRunCurTopPower[lHorseNo] = Mathf.Floor(Random.value * 100) + 800;
                     } else {
@@ -479,7 +458,6 @@ public partial class MainF: MonoBehaviour
     }
     public virtual void ReadyReplay()
     {
-        bool alwaysTrue = true;
         int replayIdx;
         replayIdx = 0;
         int horseIdx;
@@ -488,8 +466,7 @@ public partial class MainF: MonoBehaviour
         RunV.gRacStatus = 5;
         if (RunV.gRacReplayHorStr[1] == string.Empty && RunV.gRacReplayVerStr[1] == string.Empty) {
         } else {
-            replayIdx = 1;
-            for (; replayIdx < RunV.gRacReplayHorStr.Length; replayIdx++) {
+            for (replayIdx = 1; replayIdx < RunV.gRacReplayHorStr.Length; replayIdx++) {
                 lRunReplayTime[replayIdx] = RunV.gRacReplayTime[replayIdx];
                 lRunReplayHorStr[replayIdx] = RunV.gRacReplayHorStr[replayIdx];
                 lRunReplayVerStr[replayIdx] = RunV.gRacReplayVerStr[replayIdx];
@@ -507,12 +484,11 @@ public partial class MainF: MonoBehaviour
         lRunReplyTurn = 0;
         lRunInterval = 0;
         RunV.gRacCountDown = 5;
-        horseIdx = 1;
-        for (; horseIdx <= RunV.gNoofRacingHorse; horseIdx++) {
+        for (horseIdx = 1; horseIdx <= RunV.gNoofRacingHorse; horseIdx++) {
             lHorseHoleCur[horseIdx] = 0;
             lOldHorseHor[horseIdx] = 0;
         }
-        if (RunV.gViewerMode == 0 && RunV.gMainViewOpen == alwaysTrue) {
+        if (RunV.gViewerMode == 0 && RunV.gMainViewOpen) {
         }
         RunV.gRacStatus = 6;
         getReplayRunningValue();

@@ -129,202 +129,200 @@ public partial class MainF : MonoBehaviour
 			{
 				return;
 			}
-			int num = default(int);
-			int num2 = default(int);
-			float num3 = default(float);
-			float num5 = default(float);
-			bool flag2 = default(bool);
-			float num6 = default(float);
-			float num7 = default(float);
-			float num8 = default(float);
-			float num9 = default(float);
-			float num10 = default(float);
-			flag2 = false;
-			num5 = RunV.gRacRunHor[RunV.gRacRunSortHor[1]];
-			if (num5 >= 6600)
+			int lMeter = 0;
+			int lMarkNo = 0;
+			int lHorseNo = 0;
+			float lOffset = 0;
+			float lLeadHor = 0;
+			bool lNearFinish = false;
+			float lX = 0;
+			float lY = 0;
+			float lDistance = 0;
+			float lMineX = 0;
+			float lMineY = 0;
+			lNearFinish = false;
+			lLeadHor = RunV.gRacRunHor[RunV.gRacRunSortHor[1]];
+			if (lLeadHor >= 6600)
 			{
-				if (num5 >= (RunV.gRacDistance - 20) * 100)
+				if (lLeadHor >= (RunV.gRacDistance - 20) * 100)
 				{
-					num5 = (RunV.gRacDistance + 10) * 100;
-					flag2 = true;
+					lLeadHor = (RunV.gRacDistance + 10) * 100;
+					lNearFinish = true;
 				}
 			}
 			else
 			{
-				num5 = 6600f;
+				lLeadHor = 6600f;
 			}
 			PubF.DrawSimpleTexture(TexMM_BG, 0, 0);
-			for (num = 0; num <= RunV.gRacDistance; num += 20)
+			for (lMeter = 0; lMeter <= RunV.gRacDistance; lMeter += 20)
 			{
-				num8 = RunV.gRacDistance - num;
-				if (num8 >= 0)
+				lDistance = RunV.gRacDistance - lMeter;
+				if (lDistance >= 0)
 				{
-					if (flag2)
+					if (lNearFinish)
 					{
-						num3 = (num8 * 100 - (num5 - 9600)) * 2;
+						lOffset = (lDistance * 100 - (lLeadHor - 9600)) * 2;
 					}
 					else
 					{
-						num3 = (num8 * 100 - (num5 - 6600)) * 2;
+						lOffset = (lDistance * 100 - (lLeadHor - 6600)) * 2;
 					}
-					num6 = 958 - PubF.Int(num3 / 20);
-					if (num6 > 958)
+					lX = 958 - PubF.Int(lOffset / 20);
+					if (lX > 958)
 					{
-						num6 = 958;
+						lX = 958;
 					}
-					if (num6 >= 20)
+					if (lX >= 20)
 					{
-						if (num6 < 958)
+						if (lX < 958)
 						{
-							PubF.DrawSimpleTexture(TexMM_Line, (int)num6, 13);
+							PubF.DrawSimpleTexture(TexMM_Line, (int)lX, 13);
 						}
 					}
 				}
 			}
-			for (num = 1; num < TexMM_Distance.Length; num++)
+			for (lMarkNo = 1; lMarkNo < TexMM_Distance.Length; lMarkNo++)
 			{
-				int num11 = num;
-				if (num11 == 1)
+				if (lMarkNo == 1)
 				{
-					num8 = RunV.gRacDistance - 100;
+					lDistance = RunV.gRacDistance - 100;
 				}
-				else if (num11 == 2)
+				else if (lMarkNo == 2)
 				{
-					num8 = RunV.gRacDistance - 200;
+					lDistance = RunV.gRacDistance - 200;
 				}
-				else if (num11 == 3)
+				else if (lMarkNo == 3)
 				{
-					num8 = RunV.gRacDistance - 400;
+					lDistance = RunV.gRacDistance - 400;
 				}
-				else if (num11 == 4)
+				else if (lMarkNo == 4)
 				{
-					num8 = RunV.gRacDistance - 600;
+					lDistance = RunV.gRacDistance - 600;
 				}
-				else if (num11 == 5)
+				else if (lMarkNo == 5)
 				{
-					num8 = RunV.gRacDistance - 800;
+					lDistance = RunV.gRacDistance - 800;
 				}
-				else if (num11 == 6)
+				else if (lMarkNo == 6)
 				{
-					num8 = RunV.gRacDistance - 1000;
+					lDistance = RunV.gRacDistance - 1000;
 				}
-				else if (num11 == 7)
+				else if (lMarkNo == 7)
 				{
-					num8 = RunV.gRacDistance - 1200;
+					lDistance = RunV.gRacDistance - 1200;
 				}
-				else if (num11 == 8)
+				else if (lMarkNo == 8)
 				{
-					num8 = RunV.gRacDistance - 1400;
+					lDistance = RunV.gRacDistance - 1400;
 				}
-				else if (num11 == 9)
+				else if (lMarkNo == 9)
 				{
-					num8 = RunV.gRacDistance - 1600;
+					lDistance = RunV.gRacDistance - 1600;
 				}
-				else if (num11 == 10)
+				else if (lMarkNo == 10)
 				{
-					num8 = RunV.gRacDistance - 1800;
+					lDistance = RunV.gRacDistance - 1800;
 				}
-				else if (num11 == 11)
+				else if (lMarkNo == 11)
 				{
-					num8 = RunV.gRacDistance - 2000;
+					lDistance = RunV.gRacDistance - 2000;
 				}
-				else if (num11 == 12)
+				else if (lMarkNo == 12)
 				{
-					num8 = RunV.gRacDistance - 2200;
+					lDistance = RunV.gRacDistance - 2200;
 				}
-				else if (num11 == 13)
+				else if (lMarkNo == 13)
 				{
-					num8 = RunV.gRacDistance - 2400;
+					lDistance = RunV.gRacDistance - 2400;
 				}
-				if (num8 >= 0)
+				if (lDistance >= 0)
 				{
-					if (flag2)
+					if (lNearFinish)
 					{
-						num3 = (num8 * 100 - (num5 - 9600)) * 2;
+						lOffset = (lDistance * 100 - (lLeadHor - 9600)) * 2;
 					}
 					else
 					{
-						num3 = (num8 * 100 - (num5 - 6600)) * 2;
+						lOffset = (lDistance * 100 - (lLeadHor - 6600)) * 2;
 					}
-					num6 = 944 - PubF.Int(num3 / 20);
-					if (num6 > 944)
+					lX = 944 - PubF.Int(lOffset / 20);
+					if (lX > 944)
 					{
-						num6 = 944;
+						lX = 944;
 					}
-					if (num6 >= 12)
+					if (lX >= 12)
 					{
-						if (num6 < 944)
+						if (lX < 944)
 						{
-							PubF.DrawSimpleTexture(TexMM_Distance[num], (int)num6, 20);
+							PubF.DrawSimpleTexture(TexMM_Distance[lMarkNo], (int)lX, 20);
 						}
 					}
 				}
 			}
-			for (num2 = 1; num2 <= RunV.gNoofRacingHorse; num2++)
+			for (lHorseNo = 1; lHorseNo <= RunV.gNoofRacingHorse; lHorseNo++)
 			{
-				if (flag2)
+				if (lNearFinish)
 				{
-					num3 = (RunV.gRacRunHor[num2] - (num5 - 9600)) * 2;
+					lOffset = (RunV.gRacRunHor[lHorseNo] - (lLeadHor - 9600)) * 2;
 				}
 				else
 				{
-					num3 = (RunV.gRacRunHor[num2] - (num5 - 6600)) * 2;
+					lOffset = (RunV.gRacRunHor[lHorseNo] - (lLeadHor - 6600)) * 2;
 				}
-				num6 = 960 - TexMM_Mine.width - 4 - PubF.Int(num3 / 20);
-				if (num6 > 960 - TexMM_Mine.width - 4)
+				lX = 960 - TexMM_Mine.width - 4 - PubF.Int(lOffset / 20);
+				if (lX > 960 - TexMM_Mine.width - 4)
 				{
-					num6 = 960 - TexMM_Mine.width - 4;
+					lX = 960 - TexMM_Mine.width - 4;
 				}
 				if (RunV.gRacDistance == 1000)
 				{
-					num7 = PubF.Int(RunV.gRacRunVer[num2] / 39) + 9;
+					lY = PubF.Int(RunV.gRacRunVer[lHorseNo] / 39) + 9;
 				}
 				else
 				{
-					num7 = PubF.Int(RunV.gRacRunVer[num2] / 16) + 9;
-					if (num7 > 64)
+					lY = PubF.Int(RunV.gRacRunVer[lHorseNo] / 16) + 9;
+					if (lY > 64)
 					{
-						num7 = 64;
+						lY = 64;
 					}
 				}
-				if (num2 == lRunViewerFocusHorse)
+				if (lHorseNo == lRunViewerFocusHorse)
 				{
-					num9 = num6;
-					num10 = num7;
+					lMineX = lX;
+					lMineY = lY;
 				}
-				else if (num6 > 0)
+				else if (lX > 0)
 				{
-					if (RunV.gRacRunWind[num2] <= 2)
+					if (RunV.gRacRunWind[lHorseNo] <= 2)
 					{
-						PubF.DrawSimpleTexture(TexMM_OtherP, (int)(20 + num6), (int)num7);
+						PubF.DrawSimpleTexture(TexMM_OtherP, (int)(20 + lX), (int)lY);
 					}
-					PubF.DrawSimpleTexture(TexMM_No[num2], (int)(20 + num6), (int)num7);
+					PubF.DrawSimpleTexture(TexMM_No[lHorseNo], (int)(20 + lX), (int)lY);
 				}
 			}
 			if (lRunViewerFocusHorse > 0)
 			{
 				if (RunV.gRacRunWind[lRunViewerFocusHorse] <= 2)
 				{
-					PubF.DrawSimpleTexture(TexMM_Mine, (int)(20 + num9), (int)num10);
+					PubF.DrawSimpleTexture(TexMM_Mine, (int)(20 + lMineX), (int)lMineY);
 				}
-				PubF.DrawSimpleTexture(TexMM_No[lRunViewerFocusHorse], (int)(20 + num9), (int)num10);
+				PubF.DrawSimpleTexture(TexMM_No[lRunViewerFocusHorse], (int)(20 + lMineX), (int)lMineY);
 			}
-			return;
 		}
 	}
 
 	public virtual void SaveHorseResult()
 	{
-		int num = default(int);
-		int num2 = default(int);
-		string text = null;
-		for (num = 1; num <= RunV.gNoofRacingHorse; num++)
+		int lPlace = 0;
+		int lHorseNo = 0;
+		string lPrevResult = null;
+		for (lPlace = 1; lPlace <= RunV.gNoofRacingHorse; lPlace++)
 		{
-			num2 = RunV.gRacRunResult[num];
-			text = PlayerPrefs.GetString("R" + RunV.gRacHORID[num2].ToString(), string.Empty);
-			PlayerPrefs.SetString("R" + RunV.gRacHORID[num2].ToString(), PubF.Left(num.ToString() + text, 5));
+			lHorseNo = RunV.gRacRunResult[lPlace];
+			lPrevResult = PlayerPrefs.GetString("R" + RunV.gRacHORID[lHorseNo].ToString(), string.Empty);
+			PlayerPrefs.SetString("R" + RunV.gRacHORID[lHorseNo].ToString(), PubF.Left(lPlace.ToString() + lPrevResult, 5));
 		}
 		PlayerPrefs.Save();
-		return;
 	}
 }

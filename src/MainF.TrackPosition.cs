@@ -6,7 +6,6 @@ public partial class MainF : MonoBehaviour
 {
     public virtual void CalActualHorPosition(int lHorse, bool lCamOnly, float lHorseHor, float lHorseVer, bool lCalPosOnly, float lPosHor, float lPosVer)
     {
-        bool lTrue = true;
         Vector3 lHorVect;
         float lDegree = 0.0f;
         float lPosArc = 0.0f;
@@ -18,7 +17,7 @@ public partial class MainF : MonoBehaviour
         lCornerSwitch = 0;
         lHorVect.x = lHorVect.y = lHorVect.z = 0;
 
-        if (lCamOnly == lTrue) {
+        if (lCamOnly == true) {
             lPosArc = lHorseHor;
             if (lHorse == 0) {                 // lHorse=0 is Camera Change only //
                 for (int i = 1; i <= RunV.gNoofRacingHorse; i++) {
@@ -30,9 +29,8 @@ public partial class MainF : MonoBehaviour
             } else {
                 lPosVer = RunV.gRacRunVer[lHorse] + RunV.gRunHorseActualHeight/2f;
             }
-        } else if (lCalPosOnly == lTrue) {    // Only Calculate New Position //
+        } else if (lCalPosOnly == true) {    // Only Calculate New Position //
             lPosArc = lPosHor;
-            lPosVer = lPosVer;
         } else {
             if (RunV.gRacRunHor[lHorse] >= (RunV.gRacDistance - 10) * 100) {
                 lPosArc = RunV.gRacRunActualHor[lHorse];
@@ -197,8 +195,8 @@ public partial class MainF : MonoBehaviour
                 }
             }
         }
-        if (lCamOnly == lTrue) {
-        } else if (lCalPosOnly == lTrue) {       // No Physical Movement for Horse and Camera //
+        if (lCamOnly == true) {
+        } else if (lCalPosOnly == true) {       // No Physical Movement for Horse and Camera //
             lCCNewLookAt.x = lHorVect.x;
             lCCNewLookAt.y = lHorVect.y;
             lCCNewLookAt.z = lHorVect.z;
@@ -214,7 +212,7 @@ public partial class MainF : MonoBehaviour
             lHorseCamRot[lHorse].y = lHorseRot[lHorse].y;
             lHorseCamRot[lHorse].z = lHorseRot[lHorse].z;
         }
-        if ((lCamOnly == lTrue) || (lCalPosOnly == lTrue)) { return; }    // The horse's turn, skid and wire move once a frame, with the horse //
+        if ((lCamOnly == true) || (lCalPosOnly == true)) { return; }    // The horse's turn, skid and wire move once a frame, with the horse //
 
         //---------	Calculate Horse Moving Skid Rotation (Need to be Cross-Check)  ---------//
         if (lCornerSwitch == 1) {           // Left Corner //
