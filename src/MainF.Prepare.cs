@@ -117,7 +117,6 @@ public partial class MainF : MonoBehaviour
 		Texture2D lTmpTexCloth = null ;
 		Texture2D lTmpTexClothMakoto = null ;
 		Texture2D lTmpTexObject = null ;
-		Texture2D lTmpTexRandom = null ;
 		lTmpTexHorse = (Texture2D)Resources.Load ("Horse0" + (PubF.Right ("00" + RunV.gRacHORHR [lHorseNo], 2))) ;
 		lTmpTexObject = (Texture2D)Resources.Load ("Object_0" + (PubF.Right ("00" + (Mathf.Floor (Random.value * 9) + 1), 2))) ;
 		lTmpTexCloth = (Texture2D)Resources.Load ("Cloth_02") ;
@@ -133,7 +132,6 @@ public partial class MainF : MonoBehaviour
 		lTmpTexCloth = null ;
 		lTmpTexClothMakoto = null ;
 		lTmpTexObject = null ;
-		lTmpTexRandom = null ;
 		{
 			for (i = 1; i <= 5; i++) TexHorse_Shadow [i] = (Texture2D)Resources.Load ("Horse_Shadow" + i) ;
 		}
@@ -141,20 +139,20 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void Prepare_JockeyTexture (int lHorseNo)
 	{
-		Texture2D lTmpTexHorse = null ;
+		Texture2D lTmpTexShirt = null ;
 		Texture2D lTmpTexBody = null ;
 		Texture2D lTmpTexCap = null ;
 		Texture2D lTmpTexSleeve = null ;
-		lTmpTexHorse = (Texture2D)Resources.Load ("ShirtBG") ;
+		lTmpTexShirt = (Texture2D)Resources.Load ("ShirtBG") ;
 		lTmpTexBody = (Texture2D)Resources.Load ("Body" + RunV.gRacUserBody [lHorseNo]) ;
 		lTmpTexCap = (Texture2D)Resources.Load ("Cap" + RunV.gRacUserCap [lHorseNo]) ;
 		lTmpTexSleeve = (Texture2D)Resources.Load ("Sleeve" + RunV.gRacUserSleeve [lHorseNo]) ;
-		TexJockey [lHorseNo] = new Texture2D (lTmpTexHorse.width, lTmpTexHorse.height, TextureFormat.ARGB32, false) ;
-		TexJockey [lHorseNo] = PubF.CombineTex (TexJockey [lHorseNo], lTmpTexHorse, 0, 0) ;
-		TexJockey [lHorseNo] = PubF.CombineTex (TexJockey [lHorseNo], lTmpTexBody, 0, lTmpTexHorse.height / 2) ;
+		TexJockey [lHorseNo] = new Texture2D (lTmpTexShirt.width, lTmpTexShirt.height, TextureFormat.ARGB32, false) ;
+		TexJockey [lHorseNo] = PubF.CombineTex (TexJockey [lHorseNo], lTmpTexShirt, 0, 0) ;
+		TexJockey [lHorseNo] = PubF.CombineTex (TexJockey [lHorseNo], lTmpTexBody, 0, lTmpTexShirt.height / 2) ;
 		TexJockey [lHorseNo] = PubF.CombineTex (TexJockey [lHorseNo], lTmpTexCap, 0, 0) ;
 		TexJockey [lHorseNo] = PubF.CombineTex (TexJockey [lHorseNo], lTmpTexSleeve, 18, 0) ;
-		lTmpTexHorse = null ;
+		lTmpTexShirt = null ;
 		lTmpTexBody = null ;
 		lTmpTexCap = null ;
 		lTmpTexSleeve = null ;
@@ -279,7 +277,6 @@ public partial class MainF : MonoBehaviour
 		RunV.gRacTestMode = 1 ;
 		RunV.gFinishWait18 = false ;
 		RunV.gRacFastRecord = 0 ;
-		RunV.gRacGroup = 0 ;
 		RunV.gRacUserControlHorse = 0 ;
 		RunV.gRacControlView = false ;
 		RunV.gRacLastTime = RunF.getRacLastTime (RunV.gRacDistance, RunV.gRacWeather) ;
@@ -293,9 +290,8 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void StartCalRunning ()
 	{
-		bool isEven = true ;
 		int lType = 0 ;
-		int i, CNT = 0, CNT2 ;
+		int i, lFinishCount = 0, j ;
 		int lOrder = 0 ;
 		int lHorseNo ;
 		long lTempTime ;
@@ -332,8 +328,8 @@ public partial class MainF : MonoBehaviour
 						if (RunV.gRacRunHor [i] >= RunV.gRacDistance * 100) {
 							RunV.gRacUserAction [i] = "" ;
 							RunV.gRacUserActionPrev [i] = "" ;
-							CNT++ ;
-							RunV.gRacRunTempResult [CNT] = i ;
+							lFinishCount++ ;
+							RunV.gRacRunTempResult [lFinishCount] = i ;
 							if (RunV.gRacRunHor [i] - RunV.gRacRunTempHor [i] <= 0)
 								lTempTime = 0 ;
 							else
@@ -344,29 +340,29 @@ public partial class MainF : MonoBehaviour
 					}
 				}
 			}
-			if (CNT > 0) {
-				for (i = 1; i <= CNT; i++) {
+			if (lFinishCount > 0) {
+				for (i = 1; i <= lFinishCount; i++) {
 					if (RunV.gRacRunTempResult [i] > 0) {
-						for (CNT2 = 2; CNT2 <= CNT; CNT2++) {
-							if (RunV.gRacRunTempResult [CNT2] > 0 && RunV.gRacRunTempActTime [RunV.gRacRunTempResult [CNT2]] < RunV.gRacRunTempActTime [RunV.gRacRunTempResult [i]])
-								i = CNT2 ;
+						for (j = 2; j <= lFinishCount; j++) {
+							if (RunV.gRacRunTempResult [j] > 0 && RunV.gRacRunTempActTime [RunV.gRacRunTempResult [j]] < RunV.gRacRunTempActTime [RunV.gRacRunTempResult [i]])
+								i = j ;
 						}
 						lHorseNo = RunV.gRacRunTempResult [i] ;
 						RunV.gRacRunTempResult [i] = 0 ;
 						lIsEvenSign = false ;
-						for (CNT2 = 1; CNT2 <= CNT; CNT2++) {
-							if (i != CNT2 && RunV.gRacRunTempResult [CNT2] > 0 && RunV.gRacRunTempActTime [RunV.gRacRunTempResult [CNT2]] == RunV.gRacRunTempActTime [lHorseNo]) {
+						for (j = 1; j <= lFinishCount; j++) {
+							if (i != j && RunV.gRacRunTempResult [j] > 0 && RunV.gRacRunTempActTime [RunV.gRacRunTempResult [j]] == RunV.gRacRunTempActTime [lHorseNo]) {
 								lIsEvenSign = true ;
 								break ;
 							}
 						}
 						lTempTime2 = -110 ;
-						if (lIsEvenSign == isEven)
+						if (lIsEvenSign)
 							lTempTime2 = 0 ;
 						else {
-							for (CNT2 = 1; CNT2 <= RunV.gNoofRacingHorse; CNT2++) {
-								if (lHorseNo != CNT2 && !RunV.gRacRunFinish [CNT2]) {
-									lTempValue = RunV.gRacRunHor [CNT2] - Mathf.Floor (RunV.gRacRunTempDiffTime [lHorseNo] / RunV.gRacTimeFlag * (RunV.gRacRunHor [CNT2] - RunV.gRacRunTempHor [CNT2])) ;
+							for (j = 1; j <= RunV.gNoofRacingHorse; j++) {
+								if (lHorseNo != j && !RunV.gRacRunFinish [j]) {
+									lTempValue = RunV.gRacRunHor [j] - Mathf.Floor (RunV.gRacRunTempDiffTime [lHorseNo] / RunV.gRacTimeFlag * (RunV.gRacRunHor [j] - RunV.gRacRunTempHor [j])) ;
 									if (lTempValue < RunV.gRacDistance * 100) {
 										if (lTempTime2 == -110 || lTempTime2 > RunV.gRacDistance * 100 - lTempValue)
 											lTempTime2 = RunV.gRacDistance * 100 - lTempValue ;

@@ -3,7 +3,7 @@ public partial class MainF : UnityEngine.MonoBehaviour
     public virtual void getViewerCam()
     {
         int i;
-        i = default(int);
+        i = 0;
         lCCCamStop = false;
         lCCSpecialCam = false;
         lCCSecond = 0;
