@@ -7,10 +7,6 @@ public class AdmobF : MonoBehaviour
     [NonSerialized]
     public static AdMobAndroid AdmobAccess;
 
-    public AdmobF()
-    {
-    }
-
     public static void Admob_init(string lAdmobKey)
     {
         AdMobAndroid.init(lAdmobKey);
@@ -39,9 +35,5 @@ public class AdmobF : MonoBehaviour
     public static void Admob_refreshAd()
     {
         AdMobAndroid.refreshAd();
-    }
-
-    public virtual void Main()
-    {
     }
 }

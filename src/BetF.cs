@@ -47,10 +47,6 @@ public class BetF : MonoBehaviour
     [NonSerialized]
     public static int gThirdHorseNo;
 
-    public BetF()
-    {
-    }
-
     public static void InitBetting()
     {
         int i;
@@ -76,7 +72,7 @@ public class BetF : MonoBehaviour
         gBetNoofWin = 0;
         CalNoofBetCredits();
         CalDefaultWin();
-        SortFunc2(gBetWinPay, true, RunV.gNoofRacingHorse);
+        SortPrediction(gBetWinPay, true, RunV.gNoofRacingHorse);
         gBetWinHot = 1;
         for (k = 1; k <= RunV.gNoofRacingHorse; k++)
         {
@@ -115,35 +111,35 @@ public class BetF : MonoBehaviour
         }
     }
 
-    public static int WinBet(int x, int lBetCredits)
+    public static int WinBet(int lHorseNo, int lBetCredits)
     {
         int lBetErrMsg;
         lBetErrMsg = 0;
         if (lBetCredits > RunV.gCredits)
             lBetErrMsg = 1;
-        else if (gBetWinBet[x] + (float)lBetCredits > 99)
+        else if (gBetWinBet[lHorseNo] + lBetCredits > 99)
             lBetErrMsg = 2;
         else
         {
-            gBetWinBet[x] = gBetWinBet[x] + (float)lBetCredits;
-            gBetTotalWin = gBetTotalWin + (float)lBetCredits;
+            gBetWinBet[lHorseNo] = gBetWinBet[lHorseNo] + lBetCredits;
+            gBetTotalWin = gBetTotalWin + lBetCredits;
             CalNoofBetCredits();
         }
         return lBetErrMsg;
     }
 
-    public static int QBet(int x, int y, int lBetCredits)
+    public static int QBet(int lHorseNo1, int lHorseNo2, int lBetCredits)
     {
         int lBetErrMsg;
         lBetErrMsg = 0;
         if (lBetCredits > RunV.gCredits)
             lBetErrMsg = 1;
-        else if (gBetQBet[x, y] + (float)lBetCredits > 99)
+        else if (gBetQBet[lHorseNo1, lHorseNo2] + lBetCredits > 99)
             lBetErrMsg = 2;
         else
         {
-            gBetQBet[x, y] = gBetQBet[x, y] + (float)lBetCredits;
-            gBetTotalQ = gBetTotalQ + (float)lBetCredits;
+            gBetQBet[lHorseNo1, lHorseNo2] = gBetQBet[lHorseNo1, lHorseNo2] + lBetCredits;
+            gBetTotalQ = gBetTotalQ + lBetCredits;
             CalNoofBetCredits();
         }
         return lBetErrMsg;
@@ -174,12 +170,12 @@ public class BetF : MonoBehaviour
         float lTotalUserBet;
         float lTemp;
         float lTemp2;
-        int lTotalNo;
+        int lThirdHorseNo;
         long lTemp3;
         int lFrontCtr;
         int lBackCtr;
         float lMaxValue;
-        int[] stock = new int[5];
+        int[] lNoofMethod = new int[5];
 
         lAllWinCredit = 600;
         lAllWinCredit = lAllWinCredit * (100 - gBetPer) / 100;
@@ -254,13 +250,13 @@ public class BetF : MonoBehaviour
         {
             switch (RunV.gRacHORRunningMethod[h])
             {
-                case 1: stock[1] = stock[1] + 1; break;
-                case 2: stock[2] = stock[2] + 1; break;
-                case 3: stock[3] = stock[3] + 1; break;
-                case 4: stock[4] = stock[4] + 1; break;
+                case 1: lNoofMethod[1] = lNoofMethod[1] + 1; break;
+                case 2: lNoofMethod[2] = lNoofMethod[2] + 1; break;
+                case 3: lNoofMethod[3] = lNoofMethod[3] + 1; break;
+                case 4: lNoofMethod[4] = lNoofMethod[4] + 1; break;
             }
         }
-        if (stock[1] + stock[2] == 1)
+        if (lNoofMethod[1] + lNoofMethod[2] == 1)
         {
             for (h = 1; h <= RunV.gNoofRacingHorse; h++)
             {
@@ -268,7 +264,7 @@ public class BetF : MonoBehaviour
                     lTempUserBet[h] = lTempUserBet[h] + 20;
             }
         }
-        else if (stock[3] + stock[4] == 2)
+        else if (lNoofMethod[3] + lNoofMethod[4] == 2)
         {
             for (h = 1; h <= RunV.gNoofRacingHorse; h++)
             {
@@ -338,20 +334,20 @@ public class BetF : MonoBehaviour
         getTip(4, lTempUserBet);
         for (h = 1; h <= RunV.gNoofRacingHorse; h++)
             RunV.gRacHORWinDistance[h] = Mathf.Floor(UnityEngine.Random.value * 1000) * -1;
-        lTotalNo = 0;
+        lThirdHorseNo = 0;
         lMaxValue = -10000;
         for (h = 1; h <= RunV.gNoofRacingHorse; h++)
         {
             if (h != gFirstHorseNo && h != gSecondHorseNo && RunV.gRacHORWinDistance[h] > lMaxValue)
             {
                 lMaxValue = RunV.gRacHORWinDistance[h];
-                lTotalNo = h;
+                lThirdHorseNo = h;
             }
         }
         {
-            float distDiff = lTempUserBet[gSecondHorseNo] - lTempUserBet[lTotalNo];
+            float distDiff = lTempUserBet[gSecondHorseNo] - lTempUserBet[lThirdHorseNo];
             float bonus;
-            if (lTempUserBet[gSecondHorseNo] < lTempUserBet[lTotalNo])
+            if (lTempUserBet[gSecondHorseNo] < lTempUserBet[lThirdHorseNo])
                 bonus = 50;
             else if (distDiff >= 50)
                 bonus = 300;
@@ -365,7 +361,7 @@ public class BetF : MonoBehaviour
                 bonus = 40;
             else
                 bonus = 25;
-            RunV.gRacHORWinDistance[gSecondHorseNo] = RunV.gRacHORWinDistance[lTotalNo] + (bonus + Mathf.Floor(UnityEngine.Random.value * 50));
+            RunV.gRacHORWinDistance[gSecondHorseNo] = RunV.gRacHORWinDistance[lThirdHorseNo] + (bonus + Mathf.Floor(UnityEngine.Random.value * 50));
         }
         {
             float distDiff = lTempUserBet[gFirstHorseNo] - lTempUserBet[gSecondHorseNo];
@@ -393,7 +389,7 @@ public class BetF : MonoBehaviour
             RunV.gRacRunAIWinnerDis[h] = 0;
             RunV.gRacRunAIWinnerTempDis[h] = 0;
         }
-        SortFunc2(RunV.gRacHORWinDistance, false, RunV.gNoofRacingHorse);
+        SortPrediction(RunV.gRacHORWinDistance, false, RunV.gNoofRacingHorse);
         if (RunV.gRacHORWinDistance[gFirstHorseNo] != 0)
         {
             float lFirstWinDistance;
@@ -409,26 +405,26 @@ public class BetF : MonoBehaviour
         }
     }
 
-    public static void getTip(int lTipNo, float[] lTotalNo)
+    public static void getTip(int lTipNo, float[] lUserBet)
     {
         long lTotalCount;
         int i;
         int k;
-        long m;
-        long n;
+        long lDraw;
+        long lSum;
         int lHorseNo1 = 0;
         int lHorseNo2;
         int lHorseNo3 = 0;
         int lHorseNo4 = 0;
         lTotalCount = 0;
         for (i = 1; i <= RunV.gNoofRacingHorse; i++)
-            lTotalCount = (long)(lTotalCount + lTotalNo[i]);
-        m = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalCount) + 1);
-        n = 0;
+            lTotalCount = (long)(lTotalCount + lUserBet[i]);
+        lDraw = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalCount) + 1);
+        lSum = 0;
         for (i = 1; i <= RunV.gNoofRacingHorse; i++)
         {
-            n = (long)(n + lTotalNo[i]);
-            if (n >= m)
+            lSum = (long)(lSum + lUserBet[i]);
+            if (lSum >= lDraw)
             {
                 lHorseNo1 = i;
                 break;
@@ -437,12 +433,12 @@ public class BetF : MonoBehaviour
         lHorseNo2 = 0;
         for (k = 1; k <= 20; k++)
         {
-            m = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalCount) + 1);
-            n = 0;
+            lDraw = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalCount) + 1);
+            lSum = 0;
             for (i = 1; i <= RunV.gNoofRacingHorse; i++)
             {
-                n = (long)(n + lTotalNo[i]);
-                if (n >= m)
+                lSum = (long)(lSum + lUserBet[i]);
+                if (lSum >= lDraw)
                 {
                     if (i != lHorseNo1)
                         lHorseNo2 = i;
@@ -459,12 +455,12 @@ public class BetF : MonoBehaviour
             lHorseNo3 = 0;
             for (k = 1; k <= 50; k++)
             {
-                m = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalCount) + 1);
-                n = 0;
+                lDraw = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalCount) + 1);
+                lSum = 0;
                 for (i = 1; i <= RunV.gNoofRacingHorse; i++)
                 {
-                    n = (long)(n + lTotalNo[i]);
-                    if (n >= m)
+                    lSum = (long)(lSum + lUserBet[i]);
+                    if (lSum >= lDraw)
                     {
                         if (i != lHorseNo1 && i != lHorseNo2)
                             lHorseNo3 = i;
@@ -482,12 +478,12 @@ public class BetF : MonoBehaviour
             lHorseNo4 = 0;
             for (k = 1; k <= 50; k++)
             {
-                m = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalCount) + 1);
-                n = 0;
+                lDraw = (long)(Mathf.Floor(UnityEngine.Random.value * lTotalCount) + 1);
+                lSum = 0;
                 for (i = 1; i <= RunV.gNoofRacingHorse; i++)
                 {
-                    n = (long)(n + lTotalNo[i]);
-                    if (n >= m)
+                    lSum = (long)(lSum + lUserBet[i]);
+                    if (lSum >= lDraw)
                     {
                         if (i != lHorseNo1 && i != lHorseNo2 && i != lHorseNo3)
                             lHorseNo4 = i;
@@ -537,7 +533,7 @@ public class BetF : MonoBehaviour
         }
     }
 
-    public static void SortFunc2(float[] lSortArray, bool lFrLowToHigh, int lNoofSort)
+    public static void SortPrediction(float[] lSortArray, bool lFrLowToHigh, int lNoofSort)
     {
         int h;
         int k;
@@ -573,33 +569,29 @@ public class BetF : MonoBehaviour
 
     public static float RoundWinPay(float lWinPay)
     {
-        float GML_return_value;
+        float lRtn;
         if (!(lWinPay >= gBetMinWin))
-            GML_return_value = gBetMinWin;
+            lRtn = gBetMinWin;
         else if (!(lWinPay >= 1.1f))
-            GML_return_value = PubF.Round(lWinPay, 2);
+            lRtn = PubF.Round(lWinPay, 2);
         else if (!(lWinPay < 1.1f) && !(lWinPay > 9.99f))
-            GML_return_value = PubF.Round(lWinPay, 1);
+            lRtn = PubF.Round(lWinPay, 1);
         else
-            GML_return_value = Mathf.Floor(lWinPay);
-        return GML_return_value;
+            lRtn = Mathf.Floor(lWinPay);
+        return lRtn;
     }
 
     public static float RoundQPay(float lQPay)
     {
-        float GML_return_value;
+        float lRtn;
         if (!(lQPay >= gBetMinQ))
-            GML_return_value = gBetMinQ;
+            lRtn = gBetMinQ;
         else if (!(lQPay >= 1.1f))
-            GML_return_value = PubF.Round(lQPay, 2);
+            lRtn = PubF.Round(lQPay, 2);
         else if (!(lQPay < 1.1f) && !(lQPay > 9.99f))
-            GML_return_value = PubF.Round(lQPay, 1);
+            lRtn = PubF.Round(lQPay, 1);
         else
-            GML_return_value = Mathf.Floor(lQPay);
-        return GML_return_value;
-    }
-
-    public virtual void Main()
-    {
+            lRtn = Mathf.Floor(lQPay);
+        return lRtn;
     }
 }

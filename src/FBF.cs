@@ -500,8 +500,4 @@ public class FBF : MonoBehaviour
 			isPress = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -174,8 +174,4 @@ public class InAppF : MonoBehaviour
 			isPress = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -485,12 +485,5 @@ public class RunV : MonoBehaviour{
 	public static int gCFHNoofFrontHorse;
 
 	#endregion
-	
-	#region initial
-
-	void Main(){
-	}
-
-	#endregion
 
 } // end class

@@ -148,8 +148,4 @@ public class Testing : MonoBehaviour
 			// Close the group
 			GUI.EndScrollView();
 		}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -3,7 +3,4 @@ using UnityEngine;
 [System.Serializable]
 public class TreeF : MonoBehaviour
 {
-	public virtual void Main()
-	{
-	}
 }
