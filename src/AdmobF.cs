@@ -10,8 +10,7 @@ public class AdmobF : MonoBehaviour
     public static void Admob_init(string lAdmobKey)
     {
         AdMobAndroid.init(lAdmobKey);
-        string[] strArr = new string[1] { SystemInfo.deviceUniqueIdentifier };
-        AdMobAndroid.setTestDevices(strArr);
+        AdMobAndroid.setTestDevices(new string[] { SystemInfo.deviceUniqueIdentifier });
     }
 
     public static void Admob_createBanner(int lPos)

@@ -229,7 +229,7 @@ public class BetF : MonoBehaviour
                     gRacUserBetBase[h] = gRacUserBetBase[h] * 0.2f;
                     break;
             }
-            if (!(gRacUserBetBase[h] > 0))
+            if (gRacUserBetBase[h] <= 0)
                 gRacUserBetBase[h] = Mathf.Floor(UnityEngine.Random.value * 5) + 1;
         }
         lTotalUserBet = 0;
@@ -280,7 +280,7 @@ public class BetF : MonoBehaviour
                 if (i != j)
                 {
                     lTempTwoUserBet[i, j] = lTempUserBet[i] * lTempUserBet[j] - Mathf.Floor(UnityEngine.Random.value * 10);
-                    if (!(lTempTwoUserBet[i, j] > 0))
+                    if (lTempTwoUserBet[i, j] <= 0)
                         lTempTwoUserBet[i, j] = Mathf.Floor(UnityEngine.Random.value * 5) + 1;
                     lTotalUserBet = lTotalUserBet + lTempTwoUserBet[i, j];
                 }
@@ -547,7 +547,7 @@ public class BetF : MonoBehaviour
             {
                 if (lFrLowToHigh == true)
                 {
-                    if (!(lSortArray[RunV.gRacPrediction[k]] <= lSortArray[RunV.gRacPrediction[k + 1]]))
+                    if (lSortArray[RunV.gRacPrediction[k]] > lSortArray[RunV.gRacPrediction[k + 1]])
                     {
                         p = RunV.gRacPrediction[k + 1];
                         RunV.gRacPrediction[k + 1] = RunV.gRacPrediction[k];
@@ -556,7 +556,7 @@ public class BetF : MonoBehaviour
                 }
                 else
                 {
-                    if (!(lSortArray[RunV.gRacPrediction[k]] >= lSortArray[RunV.gRacPrediction[k + 1]]))
+                    if (lSortArray[RunV.gRacPrediction[k]] < lSortArray[RunV.gRacPrediction[k + 1]])
                     {
                         p = RunV.gRacPrediction[k + 1];
                         RunV.gRacPrediction[k + 1] = RunV.gRacPrediction[k];
@@ -570,11 +570,11 @@ public class BetF : MonoBehaviour
     public static float RoundWinPay(float lWinPay)
     {
         float lRtn;
-        if (!(lWinPay >= gBetMinWin))
+        if (lWinPay < gBetMinWin)
             lRtn = gBetMinWin;
-        else if (!(lWinPay >= 1.1f))
+        else if (lWinPay < 1.1f)
             lRtn = PubF.Round(lWinPay, 2);
-        else if (!(lWinPay < 1.1f) && !(lWinPay > 9.99f))
+        else if (lWinPay >= 1.1f && lWinPay <= 9.99f)
             lRtn = PubF.Round(lWinPay, 1);
         else
             lRtn = Mathf.Floor(lWinPay);
@@ -584,11 +584,11 @@ public class BetF : MonoBehaviour
     public static float RoundQPay(float lQPay)
     {
         float lRtn;
-        if (!(lQPay >= gBetMinQ))
+        if (lQPay < gBetMinQ)
             lRtn = gBetMinQ;
-        else if (!(lQPay >= 1.1f))
+        else if (lQPay < 1.1f)
             lRtn = PubF.Round(lQPay, 2);
-        else if (!(lQPay < 1.1f) && !(lQPay > 9.99f))
+        else if (lQPay >= 1.1f && lQPay <= 9.99f)
             lRtn = PubF.Round(lQPay, 1);
         else
             lRtn = Mathf.Floor(lQPay);

@@ -128,8 +128,7 @@ public class FBF : MonoBehaviour
 		else if (lLogin)
 		{
 			FacebookAndroid.gFBLoginStatus = 1;
-			string[] requestedPermissions = new string[1] { "publish_actions" };
-			FacebookAndroid.loginWithRequestedPermissions(requestedPermissions);
+			FacebookAndroid.loginWithRequestedPermissions(new string[] { "publish_actions" });
 			gFBTimeoutInterval = 5000f;
 		}
 		else
@@ -202,7 +201,7 @@ public class FBF : MonoBehaviour
 				break;
 			case 2:
 				gFBTimeoutInterval -= RunV.gTimeElapsed;
-				if (!(gFBTimeoutInterval > 0f))
+				if (gFBTimeoutInterval <= 0f)
 				{
 					gFBGetIDStatus = 4;
 					FacebookAndroid.gFBLoginStatus = -1;
@@ -232,12 +231,12 @@ public class FBF : MonoBehaviour
 				break;
 			case 1:
 				lCaptureInterval += RunV.gTimeElapsed;
-				if (!(lCaptureInterval < 10000f))
+				if (lCaptureInterval >= 10000f)
 				{
 					gFBCapScrStatus = 3;
 					FacebookAndroid.gFBLoginStatus = -1;
 				}
-				else if (!(lCaptureInterval < 2000f) && System.IO.File.Exists(lDataPath))
+				else if (lCaptureInterval >= 2000f && System.IO.File.Exists(lDataPath))
 				{
 					gFBbytes = System.IO.File.ReadAllBytes(lDataPath);
 					gFBCapScrStatus = 2;
@@ -259,7 +258,7 @@ public class FBF : MonoBehaviour
 			break;
 		case 2:
 			gFBTimeoutInterval -= RunV.gTimeElapsed;
-			if (!(gFBTimeoutInterval > 0f))
+			if (gFBTimeoutInterval <= 0f)
 			{
 				gFBGetFriendStatus = 4;
 				FacebookAndroid.gFBLoginStatus = -1;
@@ -306,19 +305,19 @@ public class FBF : MonoBehaviour
 		if (error == null)
 		{
 			ResultLogger.logObject(result);
-			string text = null;
+			string lField = null;
 			while (PubF.inStr(ResultLogger.gRLStr, "~") > 0)
 			{
 				RunV.gGDArr = PubF.getData(ResultLogger.gRLStr, RunV.gSep);
 				ResultLogger.gRLStr = RunV.gGDArr[1];
-				text = RunV.gGDArr[0];
-				if (text == "id")
+				lField = RunV.gGDArr[0];
+				if (lField == "id")
 				{
 					RunV.gGDArr = PubF.getData(ResultLogger.gRLStr, RunV.gSep);
 					ResultLogger.gRLStr = RunV.gGDArr[1];
 					gFBMeID = RunV.gGDArr[0];
 				}
-				else if (text == "name")
+				else if (lField == "name")
 				{
 					RunV.gGDArr = PubF.getData(ResultLogger.gRLStr, RunV.gSep);
 					ResultLogger.gRLStr = RunV.gGDArr[1];
@@ -357,25 +356,25 @@ public class FBF : MonoBehaviour
 			{
 				gFBFriendID = new string[gFBNoofFriend + 1];
 				gFBFriendName = new string[gFBNoofFriend + 1];
-				string text = null;
-				int num = default(int);
+				string lField = null;
+				int lFriendNo = 0;
 				while (PubF.inStr(ResultLogger.gRLStr, "~") > 0)
 				{
 					RunV.gGDArr = PubF.getData(ResultLogger.gRLStr, RunV.gSep);
 					ResultLogger.gRLStr = RunV.gGDArr[1];
-					text = RunV.gGDArr[0];
-					if (text == "id")
+					lField = RunV.gGDArr[0];
+					if (lField == "id")
 					{
-						num++;
+						lFriendNo++;
 						RunV.gGDArr = PubF.getData(ResultLogger.gRLStr, RunV.gSep);
 						ResultLogger.gRLStr = RunV.gGDArr[1];
-						gFBFriendID[num] = RunV.gGDArr[0];
+						gFBFriendID[lFriendNo] = RunV.gGDArr[0];
 					}
-					else if (text == "name")
+					else if (lField == "name")
 					{
 						RunV.gGDArr = PubF.getData(ResultLogger.gRLStr, RunV.gSep);
 						ResultLogger.gRLStr = RunV.gGDArr[1];
-						gFBFriendName[num] = RunV.gGDArr[0];
+						gFBFriendName[lFriendNo] = RunV.gGDArr[0];
 					}
 				}
 			}
@@ -392,7 +391,7 @@ public class FBF : MonoBehaviour
 	public virtual void FBTimeoutLogout()
 	{
 		gFBTimeoutInterval -= RunV.gTimeElapsed;
-		if (!(gFBTimeoutInterval > 0f))
+		if (gFBTimeoutInterval <= 0f)
 		{
 			FacebookAndroid.logout();
 			if (FacebookAndroid.gFBLoginStatus == 4 && gFBPostStatus == 2)
@@ -437,7 +436,7 @@ public class FBF : MonoBehaviour
 				{
 					lShrinkInterval += RunV.gTimeElapsed;
 					PubF.DrawSimpleTexture(TexMB_no_signal, 411, 269);
-					if (!(lShrinkInterval < 400f))
+					if (lShrinkInterval >= 400f)
 					{
 						lShrink = 1;
 					}
@@ -445,7 +444,7 @@ public class FBF : MonoBehaviour
 				else
 				{
 					lShrinkInterval -= RunV.gTimeElapsed;
-					if (!(lShrinkInterval > 0f))
+					if (lShrinkInterval <= 0f)
 					{
 						lShrink = 0;
 					}
@@ -454,7 +453,7 @@ public class FBF : MonoBehaviour
 				return;
 			}
 			lShrinkInterval += RunV.gTimeElapsed;
-			if (!(lShrinkInterval < 400f))
+			if (lShrinkInterval >= 400f)
 			{
 				lShrink++;
 				if (lShrink > 3)
@@ -480,9 +479,8 @@ public class FBF : MonoBehaviour
 
 	public virtual void MouseUp()
 	{
-		Event current = Event.current;
-		lPressPos.x = current.mousePosition.x;
-		lPressPos.y = current.mousePosition.y;
+		lPressPos.x = Event.current.mousePosition.x;
+		lPressPos.y = Event.current.mousePosition.y;
 		lButtonUp = false;
 		if (Input.GetMouseButtonUp(0))
 		{

@@ -53,7 +53,7 @@ public class InAppF : MonoBehaviour
 			break;
 		case 2:
 			lInitInterval += RunV.gTimeElapsed;
-			if (!(lInitInterval < 30000f))
+			if (lInitInterval >= 30000f)
 			{
 				IABAndroid.gInAppStatus = -1;
 				IABAndroid.gInAppError = 5;
@@ -67,7 +67,7 @@ public class InAppF : MonoBehaviour
 			break;
 		case 4:
 			lInitInterval += RunV.gTimeElapsed;
-			if (!(lInitInterval < 60000f))
+			if (lInitInterval >= 60000f)
 			{
 				IABAndroid.gInAppStatus = -1;
 				IABAndroid.gInAppError = 5;
@@ -107,7 +107,7 @@ public class InAppF : MonoBehaviour
 				{
 					lShrinkInterval += RunV.gTimeElapsed;
 					PubF.DrawSimpleTexture(MenuF.TexMB_no_signal, 411, 269);
-					if (!(lShrinkInterval < 400f))
+					if (lShrinkInterval >= 400f)
 					{
 						lShrink = 1;
 					}
@@ -115,7 +115,7 @@ public class InAppF : MonoBehaviour
 				else
 				{
 					lShrinkInterval -= RunV.gTimeElapsed;
-					if (!(lShrinkInterval > 0f))
+					if (lShrinkInterval <= 0f)
 					{
 						lShrink = 0;
 					}
@@ -124,7 +124,7 @@ public class InAppF : MonoBehaviour
 				return;
 			}
 			lShrinkInterval += RunV.gTimeElapsed;
-			if (!(lShrinkInterval < 400f))
+			if (lShrinkInterval >= 400f)
 			{
 				lShrink++;
 				if (lShrink > 3)
@@ -150,9 +150,8 @@ public class InAppF : MonoBehaviour
 
 	public virtual void MouseUp()
 	{
-		Event current = Event.current;
-		lPressPos.x = current.mousePosition.x;
-		lPressPos.y = current.mousePosition.y;
+		lPressPos.x = Event.current.mousePosition.x;
+		lPressPos.y = Event.current.mousePosition.y;
 		lButtonUp = false;
 		if (Input.GetMouseButtonUp(0))
 		{

@@ -56,15 +56,15 @@ public partial class MainF : MonoBehaviour
 				}
 				SoundF.SoundPlay( 1 ,SoundF.AudHorseRun, lRunningSoundVolume ,true );
 			}
-			if( !(RunV.gRacRunHor[ lLastPeopleSoundHorNo ]<RunV.gRacRunDistance[ 4 ])
-				&& !(RunV.gRacRunHor[ lLastPeopleSoundHorNo ]>RunV.gRacDistance *100) )
+			if( RunV.gRacRunHor[ lLastPeopleSoundHorNo ]>=RunV.gRacRunDistance[ 4 ]
+				&& RunV.gRacRunHor[ lLastPeopleSoundHorNo ]<=RunV.gRacDistance *100 )
 			{
 				if( lRunningSoundVolume>=0.6f ) lRunningSoundVolume= 0.6f ;
 				else                  lRunningSoundVolume+= 0.2f * RunV.gTimeElapsed * 0.001f;
 				SoundF.SoundPlay( 2 ,SoundF.AudPeople1, lRunningSoundVolume ,true );
 				SoundF.SoundPlay( 0, SoundF.AudPeople4 ,lRunningSoundVolume ,true );
 			}
-			else if( !(RunV.gRacRunHor[ lLastPeopleSoundHorNo ]<= RunV.gRacDistance *100) )
+			else if( RunV.gRacRunHor[ lLastPeopleSoundHorNo ]> RunV.gRacDistance *100 )
 			{
 				lRunningSoundVolume-= 0.4f * RunV.gTimeElapsed * 0.001f;
 				if( lRunningSoundVolume>0 ) 
@@ -76,7 +76,7 @@ public partial class MainF : MonoBehaviour
 		}
 		else if( ((RunV.gRacMode ==6)                     && (SoundF.gSoundOpen ==true)) )
 		{
-			if( !(RunV.gRacRunHor[ lLastPeopleSoundHorNo ]<= RunV.gRacDistance *100) )
+			if( RunV.gRacRunHor[ lLastPeopleSoundHorNo ]> RunV.gRacDistance *100 )
 			{
 				lRunningSoundVolume-= 0.4f * RunV.gTimeElapsed * 0.001f;
 				if( lRunningSoundVolume>=0 )
@@ -119,17 +119,17 @@ public partial class MainF : MonoBehaviour
 		lUserTotalTemp= lUserTotalWin+lUserTotalQ;
 		lUserTotalCount= 0 ;
 		MenuF.getRecordFromINI();
-		if( !(BetF.gBetTotalWin +BetF.gBetTotalQ <=0) )
+		if( BetF.gBetTotalWin +BetF.gBetTotalQ >0 )
 		{
 			MenuF.getRecordTop20FromINI();
 			MenuF.gRecordNoofRace++;
-			if( !(BetF.gBetTotalWin +BetF.gBetTotalQ >=lUserTotalWin +lUserTotalQ) ) MenuF.gRecordTotalWin+= ((long)( lUserTotalWin +lUserTotalQ -(BetF.gBetTotalWin +BetF.gBetTotalQ) )) ;
-			else if( !(BetF.gBetTotalWin +BetF.gBetTotalQ <= lUserTotalWin +lUserTotalQ) ) MenuF.gRecordTotalLost+= ((long)( BetF.gBetTotalWin +BetF.gBetTotalQ -(lUserTotalWin +lUserTotalQ) )) ;
+			if( BetF.gBetTotalWin +BetF.gBetTotalQ <lUserTotalWin +lUserTotalQ ) MenuF.gRecordTotalWin+= ((long)( lUserTotalWin +lUserTotalQ -(BetF.gBetTotalWin +BetF.gBetTotalQ) )) ;
+			else if( BetF.gBetTotalWin +BetF.gBetTotalQ > lUserTotalWin +lUserTotalQ ) MenuF.gRecordTotalLost+= ((long)( BetF.gBetTotalWin +BetF.gBetTotalQ -(lUserTotalWin +lUserTotalQ) )) ;
 			float levelGain;
 			levelGain= lUserTotalWin +lUserTotalQ -(BetF.gBetTotalWin +BetF.gBetTotalQ);
 			lOldLevel= MenuF.gRecordLevel;
 			lOldLevelPer= MenuF.gRecordLevelPer;
-			if( !(levelGain==0) )
+			if( levelGain!=0 )
 			{
 				if(lOldLevel <= 2){levelGain= levelGain /10;}
 				else if(lOldLevel <= 9){levelGain= levelGain /20;}
@@ -150,7 +150,7 @@ public partial class MainF : MonoBehaviour
 			}
 			else          {levelGain= 0 ;}
 			levelGain= PubF.Round( levelGain, 1);
-			if( !(levelGain <0) )       lUpDownPer= 1 ;
+			if( levelGain >=0 )       lUpDownPer= 1 ;
 			else                lUpDownPer= 2 ;
 			lNewLevelPer= lOldLevelPer +levelGain;
 			lNewLevel= lOldLevel;
@@ -186,7 +186,7 @@ public partial class MainF : MonoBehaviour
 			MenuF.gRecordLevel= lNewLevel;
 			MenuF.gRecordLevelPer= PubF.Round( lNewLevelPer, 1);
 			MenuF.SaveRecordToINI();
-			if( !(lUserTotalWin <=MenuF.gRecordTopWin[ 20 ]) )
+			if( lUserTotalWin >MenuF.gRecordTopWin[ 20 ] )
 			{
 				MenuF.gRecordTopType[ 20 ]= 1 ;
 				MenuF.gRecordTopPay[ 20 ]= BetF.gBetWinPay[ RunV.gRacRunResult[ 1 ]];
@@ -195,7 +195,7 @@ public partial class MainF : MonoBehaviour
 				MenuF.SaveRecordTop20ToINI();
 				MenuF.getRecordTop20FromINI();
 			}
-			if( !(lUserTotalQ <=MenuF.gRecordTopWin[ 20 ]) )
+			if( lUserTotalQ >MenuF.gRecordTopWin[ 20 ] )
 			{
 				MenuF.gRecordTopType[ 20 ]= 2 ;
 				MenuF.gRecordTopPay[ 20 ]= BetF.gBetQPay[ lQNo1, lQNo2 ];
@@ -209,7 +209,7 @@ public partial class MainF : MonoBehaviour
 	public virtual void  Draw_HorseShadow ( int  lHorseNo )
 	{
 		int frameTime;
-		if( !(RunV.gRacRunHor[ lHorseNo ]<=0) )
+		if( RunV.gRacRunHor[ lHorseNo ]>0 )
 		{
 			if(RunV.gRacRunCurSpeed[lHorseNo] >= 990.0f){frameTime= 200;}
 			else if(RunV.gRacRunCurSpeed[lHorseNo] >= 985.0f){frameTime= 250;}
@@ -217,7 +217,7 @@ public partial class MainF : MonoBehaviour
 			else if(RunV.gRacRunCurSpeed[lHorseNo] >= 975.0f){frameTime= 350;}
 			else                                            {frameTime= 400;}
 			lShadowInterval[ lHorseNo ]+= RunV.gTimeElapsed;
-			if( !(lShadowInterval[ lHorseNo ]<=frameTime) )
+			if( lShadowInterval[ lHorseNo ]>frameTime )
 			{
 				lShadowCount[ lHorseNo ]= lShadowCount[ lHorseNo ] +1;
 				if( lShadowCount[ lHorseNo ]>5 ) lShadowCount[ lHorseNo ]= 1;
@@ -256,10 +256,10 @@ public partial class MainF : MonoBehaviour
 	{
 		bool placeHole;
 		placeHole= true ;
-		if( !(RunV.gRacRunHor[ lHorseNo ] - lOldHorseHor[ lHorseNo ] >= 250.0f) ) placeHole= false ;
+		if( RunV.gRacRunHor[ lHorseNo ] - lOldHorseHor[ lHorseNo ] < 250.0f ) placeHole= false ;
 		else{ lOldHorseHor[ lHorseNo ]= RunV.gRacRunHor[ lHorseNo ];}
-		if( (RunV.gRacUserControlHorse ==0)         && !(RunV.gRacRunHor[ lHorseNo ]<=0)
-		  && !(RunV.gRacRunHor[ lHorseNo ]<= RunV.gRacDistance *100+2500) ) placeHole= false ;
+		if( (RunV.gRacUserControlHorse ==0)         && RunV.gRacRunHor[ lHorseNo ]>0
+		  && RunV.gRacRunHor[ lHorseNo ]> RunV.gRacDistance *100+2500 ) placeHole= false ;
 		if( placeHole ==true )
 		{
 			lHorseHoleCur[ lHorseNo ]= lHorseHoleCur[ lHorseNo ] +1;
@@ -376,12 +376,12 @@ public partial class MainF : MonoBehaviour
 		GUI.color = Color.white;
 		
 		MenuF.DisplayCredits( true );
-		if( !(lTimeStartPaid <=0) ) lTimeStartPaid-= RunV.gTimeElapsed;
+		if( lTimeStartPaid >0 ) lTimeStartPaid-= RunV.gTimeElapsed;
 		else
 		{
 			lTimeCount+= RunV.gTimeElapsed;
 			if( lUserTotalTemp >0 ) {lFinishStep =1;
-				if( !(lTimeCount <=150) )
+				if( lTimeCount >150 )
 				{
 					if( lSoundChannel <2 ) lSoundChannel++;
 					else                 lSoundChannel= 0 ;
@@ -392,7 +392,7 @@ public partial class MainF : MonoBehaviour
 					lUserTotalCount++;
 				}
 			}else if( lCurLevelPer!= lNewLevelPer || lCurLevel!= lNewLevel) {lFinishStep =2;
-				if( !(lTimeCount <=50) )
+				if( lTimeCount >50 )
 				{
 					if( lSoundChannel<2 ) lSoundChannel++;
 					else                  lSoundChannel= 0 ;
@@ -402,7 +402,7 @@ public partial class MainF : MonoBehaviour
 						if(lUpDownPer ==2)
 						{
 							lCurLevelPer-= 0.1f;
-							if( !(lCurLevelPer >0) )
+							if( lCurLevelPer <=0 )
 							{
 								lCurLevel--;
 								lCurLevelPer= 99.9f;
@@ -412,14 +412,14 @@ public partial class MainF : MonoBehaviour
 									lCurLevelPer= 0 ;
 								}
 							}
-							if( ((lCurLevel == lNewLevel) && !(lCurLevelPer >=lNewLevelPer)) ) lCurLevelPer= lNewLevelPer;
+							if( ((lCurLevel == lNewLevel) && lCurLevelPer <lNewLevelPer) ) lCurLevelPer= lNewLevelPer;
 						}
 					}else if( ((lCurLevel < lNewLevel) || ((lCurLevel == lNewLevel) && (lCurLevelPer < lNewLevelPer))))
 					{
 						if(lUpDownPer ==1)
 						{
 							lCurLevelPer+= 0.1f;
-							if( !(lCurLevelPer <100) )
+							if( lCurLevelPer >=100 )
 							{
 								lCurLevel++;
 								lCurLevelPer= 0 ;
@@ -427,13 +427,13 @@ public partial class MainF : MonoBehaviour
 								else if(lCurLevel <=99){lCurLevelUpCredits+= 1000 ;}
 								else                  {lCurLevelUpCredits+= 2000 ;}
 							}
-							if( ((lCurLevel == lNewLevel) && !(lCurLevelPer <=lNewLevelPer)) ) lCurLevelPer= lNewLevelPer;
+							if( ((lCurLevel == lNewLevel) && lCurLevelPer >lNewLevelPer) ) lCurLevelPer= lNewLevelPer;
 						}
 					}
 					lTimeCount= 0 ;
 				}
 			}else if( lLevelUpCredits >0 ) {lFinishStep =3;
-				if( !(lTimeCount <=150) )
+				if( lTimeCount >150 )
 				{
 					if( lSoundChannel<2 ) lSoundChannel++;
 					else                  lSoundChannel= 0 ;
@@ -449,7 +449,7 @@ public partial class MainF : MonoBehaviour
 	public virtual void  Draw_SkipScreen ()
 	{
 		lSkipScreenLeft-= PubF.AWidth( 2048 ) *(RunV.gTimeElapsed/2000);
-		if( !(lSkipScreenLeft >0) ) lSkipScreenNo= 2;
+		if( lSkipScreenLeft <=0 ) lSkipScreenNo= 2;
 		GUI.DrawTexture( new Rect( PubF.ALeft( lSkipScreenLeft ), 0, PubF.AWidth( 1024 ), Screen.height ), Texskip_screen01, ScaleMode.StretchToFill ,true ,0 );
 		if(lSkipScreenNo ==2){GUI.DrawTexture( new Rect( PubF.ALeft( lSkipScreenLeft + 1024 ), 0, PubF.AWidth( 1024 ), Screen.height ), Texskip_screen02, ScaleMode.StretchToFill ,true ,0 );}
 	}
