@@ -283,11 +283,10 @@ public class RunF : MonoBehaviour {
 	
 	
 	public static void  getTempHorseInfo (){
-		bool loop=true;
 		int i;
-		int[] arr=new int[7];
+		int[] picked=new int[7];
 		int spareHorse=0;
-		int temp=0;
+		int draw=0;
 		int HTpos;
 		bool found;
 		int tempNo;
@@ -305,25 +304,25 @@ public class RunF : MonoBehaviour {
 		}
 		spareHorse=j;
 		for (i=1; i<=RunV.gNoofRacingHorse; i++){
-			arr[i]=-1;
+			picked[i]=-1;
 		}
 		i=1;
 		while (i<=RunV.gNoofRacingHorse){
-			temp=(int)Mathf.Floor(UnityEngine.Random.value*spareHorse)%spareHorse+1;
+			draw=(int)Mathf.Floor(UnityEngine.Random.value*spareHorse)%spareHorse+1;
 			found=true;
-			for (j=1; j<arr.Length; j++){
-				if (arr[j]==temp) {
+			for (j=1; j<picked.Length; j++){
+				if (picked[j]==draw) {
 					found=false;
 				}
 			}
-			if (found==loop){
-				arr[i]=temp;
+			if (found==true){
+				picked[i]=draw;
 				i=i+1;
 			}
 		}
 
 		for (i=1; i<=RunV.gNoofRacingHorse; i++){
-			HTpos=arr[i];
+			HTpos=picked[i];
 			tempNo=randomHT[HTpos];
 			RunV.gRacHORID[i]=tempNo;
 			if (Mathf.Floor(UnityEngine.Random.value*(20))==1) {
@@ -418,48 +417,47 @@ public class RunF : MonoBehaviour {
 	
 	
 	public static void  getTempJockeyInfo (){
-		bool loop=true;
 		int Cno;
-		int[] arr=new int[7];
-		int temp=0;
+		int[] picked=new int[7];
+		int draw=0;
 		bool found;
 		int i;
 		int j;
 		
 		Cno=69;
 		for (i=1; i<=RunV.gNoofRacingHorse; i++){
-			arr[i]=-1;
+			picked[i]=-1;
 		}
 		
 		i=1;
-		while (i<=6){
-			temp=(int)Mathf.Floor(UnityEngine.Random.value*(Cno))%Cno+1;
+		while (i<=RunV.gNoofRacingHorse){
+			draw=(int)Mathf.Floor(UnityEngine.Random.value*(Cno))%Cno+1;
 			found=true;
-			for (j=1; j<arr.Length; j++){
-				if (arr[j]==temp) {
+			for (j=1; j<picked.Length; j++){
+				if (picked[j]==draw) {
 					found=false;
 				}
 			}
-			if (found==loop){
-				arr[i]=temp;
+			if (found==true){
+				picked[i]=draw;
 				i=i+1;
 			}
 		}
 		
 		
 		for (i=1; i<=RunV.gNoofRacingHorse; i++){
-			RunV.gRacUserEngName[i]=RunV.gJKEngName[arr[i]];
-			RunV.gRacUserChiName[i]=RunV.gJKChiName[arr[i]];
-			RunV.gRacUserJPName[i]=RunV.gJKJPName[arr[i]];
+			RunV.gRacUserEngName[i]=RunV.gJKEngName[picked[i]];
+			RunV.gRacUserChiName[i]=RunV.gJKChiName[picked[i]];
+			RunV.gRacUserJPName[i]=RunV.gJKJPName[picked[i]];
 			if (RunV.gLang==1) {
-				RunV.gRacUserName[i]=RunV.gJKEngName[arr[i]];
+				RunV.gRacUserName[i]=RunV.gJKEngName[picked[i]];
 			}else if (RunV.gLang==2) {
-				RunV.gRacUserName[i]=RunV.gJKChiName[arr[i]];
+				RunV.gRacUserName[i]=RunV.gJKChiName[picked[i]];
 			}else if (RunV.gLang==3) {
-				RunV.gRacUserName[i]=RunV.gJKJPName[arr[i]];
+				RunV.gRacUserName[i]=RunV.gJKJPName[picked[i]];
 			}
 			RunV.gRacUserJockeyName[i]=RunV.gRacUserName[i];
-			RunV.gRacUserLOCDesc1[i]=RunV.gJKLocation[arr[i]];
+			RunV.gRacUserLOCDesc1[i]=RunV.gJKLocation[picked[i]];
 		}
 	}
 	
@@ -749,11 +747,10 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static bool  CheckHorseTooSlow (int lHorseNo,bool lCheckVeryVerySlow){
-		bool loop=true;
 		bool retResult;
 		
 		retResult=false;
-		if (lCheckVeryVerySlow==loop){
+		if (lCheckVeryVerySlow==true){
 			if (RunV.gRacRunCurSpeed[lHorseNo]<=(RunV.gRacHORMaxSpeed[lHorseNo]-220)) {
 				retResult=true;
 			}
@@ -844,16 +841,15 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static void  ComputerControl (int lHorseNo,bool lisRound,bool lComputerHorse){
-		bool loop=true;
 		
 		int sortHorse;
-		int secondName;
+		int frontHorseNo;
 		float posChange;
 		int leftHorseNo;
-		float rc;
+		float rightSpace;
 
 		
-		if (lComputerHorse==loop){
+		if (lComputerHorse==true){
 			RunV.gRacUserAction[lHorseNo]="";
 			
 			if ((RunV.gRacRunHor[lHorseNo]>=0) && (RunV.gRacRunHor[lHorseNo]<=RunV.gRacFirstDistance[1])){
@@ -867,9 +863,9 @@ public class RunF : MonoBehaviour {
 					if (RunV.gRacRunCurSpeed[lHorseNo]>=(RunV.gRacRunCurMaxSpeed[lHorseNo]-160)){
 						if (RunV.gRacRunHor[lHorseNo]<=RunV.gRacRunDistance[1]){
 							if (CheckRightHorse(lHorseNo,80)>40){
-								RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,loop,2);
+								RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,true,2);
 							}else if (CheckRightHorse(lHorseNo,40)>0){
-								RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,loop,1);
+								RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,true,1);
 							}
 						}else if (RunV.gRacUserActionStopLR[lHorseNo]==0){
 							if (CheckRightHorse(lHorseNo,40)>0){
@@ -882,9 +878,9 @@ public class RunF : MonoBehaviour {
 						sortHorse=SortHorseHOR(lHorseNo);
 						if (sortHorse>1){
 							sortHorse=sortHorse-1;
-							secondName=FindHorsePos(sortHorse);
+							frontHorseNo=FindHorsePos(sortHorse);
 
-							posChange=RunV.gRacRunHor[secondName]-RunV.gRacRunHor[lHorseNo];
+							posChange=RunV.gRacRunHor[frontHorseNo]-RunV.gRacRunHor[lHorseNo];
 							if (posChange>400){
 								if (RunV.gRacRunHor[lHorseNo]>=RunV.gRacLastDistance[8]){
 									RunV.gRacUserAction[lHorseNo]=ComputerPushHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-100),false);
@@ -902,7 +898,7 @@ public class RunF : MonoBehaviour {
 								RunV.gRacUserAction[lHorseNo]=ComputerStopHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-RunV.gRacHorRunningMethodAdj1[lHorseNo]),false);
 							}
 						}else{
-							RunV.gRacUserAction[lHorseNo]=ComputerPushHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-RunV.gRacHorRunningMethodAdj2[lHorseNo]),loop);
+							RunV.gRacUserAction[lHorseNo]=ComputerPushHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-RunV.gRacHorRunningMethodAdj2[lHorseNo]),true);
 							if (RunV.gRacUserAction[lHorseNo]==""){
 								RunV.gRacUserAction[lHorseNo]=ComputerStopHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-RunV.gRacHorRunningMethodAdj2[lHorseNo]),false);
 							}
@@ -914,12 +910,12 @@ public class RunF : MonoBehaviour {
 					if (RunV.gRacRunHor[lHorseNo]>=RunV.gRacHorRunningMethodLeftMove[lHorseNo]){
 						if ((CheckFrontHorse(lHorseNo,320,0)<320) || (CheckFrontHorse(lHorseNo,640,0)<640) || (CheckFrontHorse(lHorseNo,960,0)<960)){
 							if (CheckLeftHorse(lHorseNo,30)==30) {
-								RunV.gRacUserAction[lHorseNo]=ComputerLeftHorse(lHorseNo,lisRound,loop,2);
+								RunV.gRacUserAction[lHorseNo]=ComputerLeftHorse(lHorseNo,lisRound,true,2);
 							}else{
 								leftHorseNo=RunV.gCLHRetHorseNo;
 								if (leftHorseNo>0){
 									if (RunV.gRacComputerControl[leftHorseNo]) {
-										RunV.gRacUserAction[lHorseNo]=ComputerLeftHorse(lHorseNo,lisRound,loop,2);
+										RunV.gRacUserAction[lHorseNo]=ComputerLeftHorse(lHorseNo,lisRound,true,2);
 									}
 								}
 							}
@@ -937,9 +933,9 @@ public class RunF : MonoBehaviour {
 					}else{
 						if (RunV.gRacRunCurSpeed[lHorseNo]>=(RunV.gRacRunCurMaxSpeed[lHorseNo]-160)){
 							if (RunV.gRacUserActionStopLR[lHorseNo]==0){
-								rc=CheckRightHorse(lHorseNo,40);
-								if (rc>0){
-									if (CheckFrontHorse(lHorseNo,600,(rc*-1))==600){
+								rightSpace=CheckRightHorse(lHorseNo,40);
+								if (rightSpace>0){
+									if (CheckFrontHorse(lHorseNo,600,(rightSpace*-1))==600){
 										RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,false,2);
 									}
 								}
@@ -948,7 +944,7 @@ public class RunF : MonoBehaviour {
 					}
 				}
 				if (RunV.gRacUserAction[lHorseNo]==""){
-					RunV.gRacUserAction[lHorseNo]=ComputerPushHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-RunV.gRacHorRunningMethodAdj3[lHorseNo]),loop);
+					RunV.gRacUserAction[lHorseNo]=ComputerPushHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-RunV.gRacHorRunningMethodAdj3[lHorseNo]),true);
 					if (RunV.gRacUserAction[lHorseNo]=="") {
 						RunV.gRacUserAction[lHorseNo]=ComputerStopHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-RunV.gRacHorRunningMethodAdj3[lHorseNo]),false);
 					}
@@ -962,7 +958,7 @@ public class RunF : MonoBehaviour {
 					boomLevel=1;
 				}
 				if (boomLevel==0){
-					RunV.gRacUserAction[lHorseNo]=ComputerPushHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-30),loop);
+					RunV.gRacUserAction[lHorseNo]=ComputerPushHorse(lHorseNo,(RunV.gRacRunCurMaxSpeed[lHorseNo]-30),true);
 				}else if (boomLevel==1){
 					if (RunV.gRacHorTempLastClickLR[lHorseNo]==""){
 						ComputerClickHorse(lHorseNo,RunV.gRacComputerDefaultHitLR[lHorseNo]);
@@ -978,9 +974,9 @@ public class RunF : MonoBehaviour {
 				if ((RunV.gRacRunHor[lHorseNo]>=RunV.gRacFirstDistance[1]) && (RunV.gRacRunHor[lHorseNo]<=RunV.gRacRunDistance[1])){
 					if (RunV.gRacRunCurSpeed[lHorseNo]>=(RunV.gRacRunCurMaxSpeed[lHorseNo]-160)){
 						if (CheckRightHorse(lHorseNo,80)>40){
-							RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,loop,2);
+							RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,true,2);
 						}else if (CheckRightHorse(lHorseNo,40)>0){
-							RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,loop,1);
+							RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,true,1);
 						}
 					}
 				}else if ((RunV.gRacRunHor[lHorseNo]>=RunV.gRacRunDistance[1]) && (RunV.gRacRunHor[lHorseNo]<=(RunV.gRacControlLFStart-10000))){
@@ -994,9 +990,9 @@ public class RunF : MonoBehaviour {
 				}else if ((RunV.gRacRunHor[lHorseNo]>=(RunV.gRacControlLFStart-10000)) && (RunV.gRacRunHor[lHorseNo]<=RunV.gRacControlLFStart)){
 					if (RunV.gRacRunCurSpeed[lHorseNo]>=(RunV.gRacRunCurMaxSpeed[lHorseNo]-160)){
 						if (RunV.gRacUserActionStopLR[lHorseNo]==0){
-							rc=CheckRightHorse(lHorseNo,40);
-							if (rc>0){
-								if (CheckFrontHorse(lHorseNo,600,(rc*-1))==600){
+							rightSpace=CheckRightHorse(lHorseNo,40);
+							if (rightSpace>0){
+								if (CheckFrontHorse(lHorseNo,600,(rightSpace*-1))==600){
 									RunV.gRacUserAction[lHorseNo]=ComputerRightHorse(lHorseNo,lisRound,false,2);
 								}
 							}
@@ -1008,12 +1004,11 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static string  ComputerPushHorse (int lHorseNo,float lAllowMaxSpeed,bool lAllowBigPower){
-		bool loop=true;
 		string RetUserAction;
 		
 		RetUserAction="";
 		if (RunV.gRacRunCurSpeed[lHorseNo]<(lAllowMaxSpeed-20)){
-			if (lAllowBigPower==loop) {
+			if (lAllowBigPower==true) {
 				RetUserAction="11";
 			}else{
 				RetUserAction="1";
@@ -1026,12 +1021,11 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static string  ComputerStopHorse (int lHorseNo,float lAllowMaxSpeed,bool lAllowBigPower){
-		bool loop=true;
 		string RetUserAction;
 		
 		RetUserAction="";
 		if (RunV.gRacRunCurSpeed[lHorseNo]>=(lAllowMaxSpeed+10)){
-			if (lAllowBigPower==loop) {
+			if (lAllowBigPower==true) {
 				RetUserAction="44";
 			}else{
 				RetUserAction="4";
@@ -1120,42 +1114,42 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static void  CalRacTime (int lHorseNo){
-		long minHor;
+		long curHor;
 		int i;
 		if (lHorseNo==0){
-			minHor=0;
+			curHor=0;
 			for (i=1; i<=RunV.gNoofRacingHorse; i++){
-				if (RunV.gRacRunHor[i]>minHor) {
-					minHor=(long)RunV.gRacRunHor[i];
+				if (RunV.gRacRunHor[i]>curHor) {
+					curHor=(long)RunV.gRacRunHor[i];
 				}
 			}
 			RunV.gRacTotalTime=RunV.gRacTotalTime+RunV.gRacTimeFlag;
 		}else{
-			minHor=(long)RunV.gRacRunHor[lHorseNo];
+			curHor=(long)RunV.gRacRunHor[lHorseNo];
 			if (RunV.gRacUserControlHorse==lHorseNo) {
 				RunV.gRacRunUserTime=RunV.gRacRunUserTime+RunV.gRacTimeFlag;
 			}
 		}
 		if ((RunV.gRacDistance==1000) || (RunV.gRacDistance==1400) || (RunV.gRacDistance==1800) || (RunV.gRacDistance==2200)){
-			if ((minHor>0) && (minHor<=20000)){
+			if ((curHor>0) && (curHor<=20000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[1]=RunV.gRacTime[1]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime1[lHorseNo]=RunV.gRacRunTime1[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>20000) && (minHor<=60000)){
+			}else if ((curHor>20000) && (curHor<=60000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[2]=RunV.gRacTime[2]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime2[lHorseNo]=RunV.gRacRunTime2[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>60000) && (minHor<=100000)){
+			}else if ((curHor>60000) && (curHor<=100000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[3]=RunV.gRacTime[3]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime3[lHorseNo]=RunV.gRacRunTime3[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>100000) && (minHor<=140000)){
+			}else if ((curHor>100000) && (curHor<=140000)){
 				if (lHorseNo==0){
 					if (RunV.gRacDistance>=1400) {
 						RunV.gRacTime[4]=RunV.gRacTime[4]+RunV.gRacTimeFlag;
@@ -1165,7 +1159,7 @@ public class RunF : MonoBehaviour {
 						RunV.gRacRunTime4[lHorseNo]=RunV.gRacRunTime4[lHorseNo]+RunV.gRacTimeFlag;
 					}
 				}
-			}else if ((minHor>140000) && (minHor<=180000)){
+			}else if ((curHor>140000) && (curHor<=180000)){
 				if (lHorseNo==0){
 					if (RunV.gRacDistance>=1800) {
 						RunV.gRacTime[5]=RunV.gRacTime[5]+RunV.gRacTimeFlag;
@@ -1175,7 +1169,7 @@ public class RunF : MonoBehaviour {
 						RunV.gRacRunTime5[lHorseNo]=RunV.gRacRunTime5[lHorseNo]+RunV.gRacTimeFlag;
 					}
 				}
-			}else if ((minHor>180000) && (minHor<=220000)){
+			}else if ((curHor>180000) && (curHor<=220000)){
 				if (lHorseNo==0){
 					if (RunV.gRacDistance>=2200) {
 						RunV.gRacTime[6]=RunV.gRacTime[6]+RunV.gRacTimeFlag;
@@ -1187,25 +1181,25 @@ public class RunF : MonoBehaviour {
 				}
 			}
 		}else if ((RunV.gRacDistance==1200) || (RunV.gRacDistance==1600) || (RunV.gRacDistance==2000) || (RunV.gRacDistance==2400)){
-			if ((minHor>=0) && (minHor<=40000)){
+			if ((curHor>=0) && (curHor<=40000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[1]=RunV.gRacTime[1]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime1[lHorseNo]=RunV.gRacRunTime1[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>=40000) && (minHor<=80000)){
+			}else if ((curHor>=40000) && (curHor<=80000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[2]=RunV.gRacTime[2]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime2[lHorseNo]=RunV.gRacRunTime2[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>=80000) && (minHor<=120000)){
+			}else if ((curHor>=80000) && (curHor<=120000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[3]=RunV.gRacTime[3]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime3[lHorseNo]=RunV.gRacRunTime3[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>=120000) && (minHor<=160000)){
+			}else if ((curHor>=120000) && (curHor<=160000)){
 				if (lHorseNo==0){
 					if (RunV.gRacDistance>=1600) {
 						RunV.gRacTime[4]=RunV.gRacTime[4]+RunV.gRacTimeFlag;
@@ -1215,7 +1209,7 @@ public class RunF : MonoBehaviour {
 						RunV.gRacRunTime4[lHorseNo]=RunV.gRacRunTime4[lHorseNo]+RunV.gRacTimeFlag;
 					}
 				}
-			}else if ((minHor>=160000) && (minHor<=200000)){
+			}else if ((curHor>=160000) && (curHor<=200000)){
 				if (lHorseNo==0){
 					if (RunV.gRacDistance>=2000) {
 						RunV.gRacTime[5]=RunV.gRacTime[5]+RunV.gRacTimeFlag;
@@ -1225,7 +1219,7 @@ public class RunF : MonoBehaviour {
 						RunV.gRacRunTime5[lHorseNo]=RunV.gRacRunTime5[lHorseNo]+RunV.gRacTimeFlag;
 					}
 				}
-			}else if ((minHor>=200000) && (minHor<=240000)){
+			}else if ((curHor>=200000) && (curHor<=240000)){
 				if (lHorseNo==0){
 					if (RunV.gRacDistance>=2400) {
 						RunV.gRacTime[6]=RunV.gRacTime[6]+RunV.gRacTimeFlag;
@@ -1237,25 +1231,25 @@ public class RunF : MonoBehaviour {
 				}
 			}
 		}else if (RunV.gRacDistance==1650){
-			if ((minHor>=0) && (minHor<=45000)){
+			if ((curHor>=0) && (curHor<=45000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[1]=RunV.gRacTime[1]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime1[lHorseNo]=RunV.gRacRunTime1[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>=45000) && (minHor<=85000)){
+			}else if ((curHor>=45000) && (curHor<=85000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[2]=RunV.gRacTime[2]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime2[lHorseNo]=RunV.gRacRunTime2[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>=85000) && (minHor<=125000)){
+			}else if ((curHor>=85000) && (curHor<=125000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[3]=RunV.gRacTime[3]+RunV.gRacTimeFlag;
 				}else{
 					RunV.gRacRunTime3[lHorseNo]=RunV.gRacRunTime3[lHorseNo]+RunV.gRacTimeFlag;
 				}
-			}else if ((minHor>=125000) && (minHor<=165000)){
+			}else if ((curHor>=125000) && (curHor<=165000)){
 				if (lHorseNo==0) {
 					RunV.gRacTime[4]=RunV.gRacTime[4]+RunV.gRacTimeFlag;
 				}else{
@@ -1293,7 +1287,6 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static void  ReduceSpeedRound (int lHorseNo,ref float lAddSpeed){
-		bool loop=true;
 		bool found;
 		
 		found=false;
@@ -1325,7 +1318,7 @@ public class RunF : MonoBehaviour {
 			break;
 		}
 		
-		if (found==loop){
+		if (found==true){
 			switch (RunV.gRacLand){
 			case 1:
 				if (RunV.gRacDistance>=2000){
@@ -1653,7 +1646,6 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static void  CalFrontMove (int lHorseNo,float lMove,bool lisRound){
-		bool loop=true;
 		float tempFrontMove;
 		int retHorseNo;
 		int noOfLHorse;
@@ -1729,11 +1721,11 @@ public class RunF : MonoBehaviour {
 				if (actionRet==0) {
 					actionRet=1;
 				}
-				if (CheckHorseTooSlow(retHorseNo,loop)==loop){
-					CalLeftMove(retHorseNo,200,loop,false);
+				if (CheckHorseTooSlow(retHorseNo,true)==true){
+					CalLeftMove(retHorseNo,200,true,false);
 					ReduceTopPower(retHorseNo,50);
-				}else if (CheckHorseTooSlow(retHorseNo,false)==loop){
-					CalLeftMove(retHorseNo,150,loop,false);
+				}else if (CheckHorseTooSlow(retHorseNo,false)==true){
+					CalLeftMove(retHorseNo,150,true,false);
 					ReduceTopPower(retHorseNo,20);
 				}else{
 					switch (actionRet){
@@ -1840,18 +1832,18 @@ public class RunF : MonoBehaviour {
 								}
 							}
 						}
-						if (boomRight==loop){
+						if (boomRight==true){
 							CalLeftMove(lHorseNo,actionRetValue,false,false);
 							RunV.gRacUserActionStopLR[lHorseNo]=5;
 						}
 					}
-				}else if (CheckHorseTooSlow(retHorseNo,loop)==loop){
+				}else if (CheckHorseTooSlow(retHorseNo,true)==true){
 					RunV.gRacRunVer[retHorseNo]=800;
 					RunV.gRacRunHor[retHorseNo]=RunV.gRacRunHor[retHorseNo]-1000;
 					ReduceSpeed(retHorseNo,150,0);
 					ReduceTopPower(retHorseNo,200);
-				}else if (CheckHorseTooSlow(retHorseNo,false)==loop){
-					CalLeftMove(retHorseNo,100,loop,false);
+				}else if (CheckHorseTooSlow(retHorseNo,false)==true){
+					CalLeftMove(retHorseNo,100,true,false);
 					if ((RunV.gRacUserLeftImageCount[lHorseNo]==0) || ((RunV.gRacUserImagePrev[lHorseNo]!=5) && (RunV.gRacUserImagePrev[lHorseNo]!=6))){
 						RunV.gRacUserLeftImageCount[lHorseNo]=5;
 						RunV.gRacUserImageNext[lHorseNo]=6;
@@ -1861,14 +1853,14 @@ public class RunF : MonoBehaviour {
 					ReduceTopPower(retHorseNo,10);
 				}
 			}else if ((RunV.gRacRunHor[lHorseNo]>=RunV.gRacControlLFStart) && (RunV.gRacRunHor[lHorseNo]<=RunV.gRacControlLFEnd)){
-				if (CheckHorseTooSlow(retHorseNo,false)==loop){
-					CalLeftMove(retHorseNo,100,loop,false);
+				if (CheckHorseTooSlow(retHorseNo,false)==true){
+					CalLeftMove(retHorseNo,100,true,false);
 					RunV.gRacUserActionStopLR[retHorseNo]=5;
 					ReduceTopPower(retHorseNo,10);
 				}
 			}
 		}
-		if (foundMove==loop){
+		if (foundMove==true){
 			if (RunV.gRacUserLeftImageCount[lHorseNo]==0 || RunV.gRacUserImagePrev[lHorseNo]!=4){
 				RunV.gRacUserLeftImageCount[lHorseNo]=5;
 				RunV.gRacUserImageNext[lHorseNo]=(4);
@@ -1885,7 +1877,6 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static float  CheckRightHorse (int lHorseNo,float lMove){
-		bool loop=true;
 		float retMove;
 		float horStart;
 		float horEnd;
@@ -1924,7 +1915,7 @@ public class RunF : MonoBehaviour {
 							}
 						}
 					}
-					if (found==loop){
+					if (found==true){
 						if (retMove>(verStart-(verEnd2+1))){
 							retMove=verStart-(verEnd2+1);
 							if (retMove<0) {
@@ -1944,13 +1935,12 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static void  CalRightMove (int lHorseNo,float lMove,bool lBoomAllLeftHorse,bool lNoCheckBoomLR){
-		bool loop=true;
 		float tempRMove;
 		int retHorseNo;
-		int noOfLeft2=0;
-		int noOfLeft3=0;
-		int noOfLeft4=0;
-		float noOfLeft5=0;
+		int horseNo2=0;
+		int horseNo3=0;
+		int horseNo4=0;
+		float tempRMove8=0;
 		float tempRMove2=0;
 		float tempRMove3;
 		float tempRMove4=0;
@@ -1962,24 +1952,24 @@ public class RunF : MonoBehaviour {
 		retHorseNo=RunV.gCRHRetHorseNo;
 		if (retHorseNo>0){
 			tempRMove2=lMove-tempRMove;
-			if (lNoCheckBoomLR==loop) {
+			if (lNoCheckBoomLR==true) {
 				tempRMove2=Mathf.Floor(tempRMove2*CheckHorseBoomLR(lHorseNo));
 			}
 			if (tempRMove2>0){
 				tempRMove3=CheckRightHorse(retHorseNo,tempRMove2);
-				noOfLeft2=RunV.gCRHRetHorseNo;
-				if (noOfLeft2>0){
+				horseNo2=RunV.gCRHRetHorseNo;
+				if (horseNo2>0){
 					tempRMove4=tempRMove2-tempRMove3;
 					if (tempRMove4>0){
-						tempRMove5=CheckRightHorse(noOfLeft2,tempRMove4);
-						noOfLeft3=RunV.gCRHRetHorseNo;
-						if (noOfLeft3>0){
+						tempRMove5=CheckRightHorse(horseNo2,tempRMove4);
+						horseNo3=RunV.gCRHRetHorseNo;
+						if (horseNo3>0){
 							tempRMove6=tempRMove4-tempRMove5;
 							if (tempRMove6>0){
-								tempRMove7=CheckRightHorse(noOfLeft3,tempRMove6);
-								noOfLeft4=RunV.gCRHRetHorseNo;
-								if (noOfLeft4>0) {
-									noOfLeft5=tempRMove6-tempRMove7;
+								tempRMove7=CheckRightHorse(horseNo3,tempRMove6);
+								horseNo4=RunV.gCRHRetHorseNo;
+								if (horseNo4>0) {
+									tempRMove8=tempRMove6-tempRMove7;
 								}
 							}
 						}
@@ -1989,28 +1979,15 @@ public class RunF : MonoBehaviour {
 		}
 		
 		
-		if ((noOfLeft4>0) && (noOfLeft5>0)){
-			if (noOfLeft5>RunV.gRacRunRemindRightNext[noOfLeft4]) {
-				RunV.gRacRunRemindRightNext[noOfLeft4]=noOfLeft5;
+		if ((horseNo4>0) && (tempRMove8>0)){
+			if (tempRMove8>RunV.gRacRunRemindRightNext[horseNo4]) {
+				RunV.gRacRunRemindRightNext[horseNo4]=tempRMove8;
 			}
-			if (tempRMove6>RunV.gRacRunRemindRightNext[noOfLeft3]) {
-				RunV.gRacRunRemindRightNext[noOfLeft3]=tempRMove6;
+			if (tempRMove6>RunV.gRacRunRemindRightNext[horseNo3]) {
+				RunV.gRacRunRemindRightNext[horseNo3]=tempRMove6;
 			}
-			if (tempRMove4>RunV.gRacRunRemindRightNext[noOfLeft2]) {
-				RunV.gRacRunRemindRightNext[noOfLeft2]=tempRMove4;
-			}
-			if (tempRMove2>RunV.gRacRunRemindRightNext[retHorseNo]) {
-				RunV.gRacRunRemindRightNext[retHorseNo]=tempRMove2;
-			}
-			if (lMove>RunV.gRacRunRemindRightNext[lHorseNo]) {
-				RunV.gRacRunRemindRightNext[lHorseNo]=lMove;
-			}
-		}else if ((noOfLeft3>0) && (tempRMove6>0)){
-			if (tempRMove6>RunV.gRacRunRemindRightNext[noOfLeft3]) {
-				RunV.gRacRunRemindRightNext[noOfLeft3]=tempRMove6;
-			}
-			if (tempRMove4>RunV.gRacRunRemindRightNext[noOfLeft2]) {
-				RunV.gRacRunRemindRightNext[noOfLeft2]=tempRMove4;
+			if (tempRMove4>RunV.gRacRunRemindRightNext[horseNo2]) {
+				RunV.gRacRunRemindRightNext[horseNo2]=tempRMove4;
 			}
 			if (tempRMove2>RunV.gRacRunRemindRightNext[retHorseNo]) {
 				RunV.gRacRunRemindRightNext[retHorseNo]=tempRMove2;
@@ -2018,9 +1995,22 @@ public class RunF : MonoBehaviour {
 			if (lMove>RunV.gRacRunRemindRightNext[lHorseNo]) {
 				RunV.gRacRunRemindRightNext[lHorseNo]=lMove;
 			}
-		}else if ((noOfLeft2>0) && (tempRMove4>0)){
-			if (tempRMove4>RunV.gRacRunRemindRightNext[noOfLeft2]) {
-				RunV.gRacRunRemindRightNext[noOfLeft2]=tempRMove4;
+		}else if ((horseNo3>0) && (tempRMove6>0)){
+			if (tempRMove6>RunV.gRacRunRemindRightNext[horseNo3]) {
+				RunV.gRacRunRemindRightNext[horseNo3]=tempRMove6;
+			}
+			if (tempRMove4>RunV.gRacRunRemindRightNext[horseNo2]) {
+				RunV.gRacRunRemindRightNext[horseNo2]=tempRMove4;
+			}
+			if (tempRMove2>RunV.gRacRunRemindRightNext[retHorseNo]) {
+				RunV.gRacRunRemindRightNext[retHorseNo]=tempRMove2;
+			}
+			if (lMove>RunV.gRacRunRemindRightNext[lHorseNo]) {
+				RunV.gRacRunRemindRightNext[lHorseNo]=lMove;
+			}
+		}else if ((horseNo2>0) && (tempRMove4>0)){
+			if (tempRMove4>RunV.gRacRunRemindRightNext[horseNo2]) {
+				RunV.gRacRunRemindRightNext[horseNo2]=tempRMove4;
 			}
 			if (tempRMove2>RunV.gRacRunRemindRightNext[retHorseNo]) {
 				RunV.gRacRunRemindRightNext[retHorseNo]=tempRMove2;
@@ -2054,7 +2044,6 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static float  CheckLeftHorse (int lHorseNo,float lMove){
-		bool loop=true;
 		float retMove;
 		float horStart2;
 		float horEnd2;
@@ -2093,7 +2082,7 @@ public class RunF : MonoBehaviour {
 							}
 						}
 					}
-					if (found==loop){
+					if (found==true){
 						if (retMove>(verStart2-(verEnd+1))){
 							retMove=verStart2-(verEnd+1);
 							if (retMove<0) {
@@ -2113,13 +2102,12 @@ public class RunF : MonoBehaviour {
 	}
 	
 	public static void  CalLeftMove (int lHorseNo,float lMove,bool lBoomAllLeftHorse,bool lNoCheckBoomLR){
-		bool loop=true;
 		float tempLMove;
 		int retHorseNo;
-		int noOfLeft2=0;
-		int noOfLeft3=0;
-		int noOfLeft4=0;
-		float noOfLeft5=0;
+		int horseNo2=0;
+		int horseNo3=0;
+		int horseNo4=0;
+		float tempLeftMove7=0;
 		float tempLeftMove=0;
 		float tempLeftMove2;
 		float tempLeftMove3=0;
@@ -2132,24 +2120,24 @@ public class RunF : MonoBehaviour {
 		retHorseNo=RunV.gCLHRetHorseNo;
 		if (retHorseNo>0){
 			tempLeftMove=lMove-tempLMove;
-			if (lNoCheckBoomLR==loop) {
+			if (lNoCheckBoomLR==true) {
 				tempLeftMove=Mathf.Floor(tempLeftMove*CheckHorseBoomLR(lHorseNo));
 			}
 			if (tempLeftMove>0){
 				tempLeftMove2=CheckLeftHorse(retHorseNo,tempLeftMove);
-				noOfLeft2=RunV.gCLHRetHorseNo;
-				if (noOfLeft2>0){
+				horseNo2=RunV.gCLHRetHorseNo;
+				if (horseNo2>0){
 					tempLeftMove3=tempLeftMove-tempLeftMove2;
 					if (tempLeftMove3>0){
-						tempLeftMove4=CheckLeftHorse(noOfLeft2,tempLeftMove3);
-						noOfLeft3=RunV.gCLHRetHorseNo;
-						if (noOfLeft3>0){
+						tempLeftMove4=CheckLeftHorse(horseNo2,tempLeftMove3);
+						horseNo3=RunV.gCLHRetHorseNo;
+						if (horseNo3>0){
 							tempLeftMove5=tempLeftMove3-tempLeftMove4;
 							if (tempLeftMove5>0){
-								tempLeftMove6=CheckLeftHorse(noOfLeft3,tempLeftMove5);
-								noOfLeft4=RunV.gCLHRetHorseNo;
-								if (noOfLeft4>0) {
-									noOfLeft5=tempLeftMove5-tempLeftMove6;
+								tempLeftMove6=CheckLeftHorse(horseNo3,tempLeftMove5);
+								horseNo4=RunV.gCLHRetHorseNo;
+								if (horseNo4>0) {
+									tempLeftMove7=tempLeftMove5-tempLeftMove6;
 								}
 							}
 						}
@@ -2159,28 +2147,15 @@ public class RunF : MonoBehaviour {
 		}
 		
 	
-		if ((noOfLeft4>0) && (noOfLeft5>0)){
-			if (noOfLeft5>RunV.gRacRunRemindLeftNext[noOfLeft4]) {
-				RunV.gRacRunRemindLeftNext[noOfLeft4]=noOfLeft5;
+		if ((horseNo4>0) && (tempLeftMove7>0)){
+			if (tempLeftMove7>RunV.gRacRunRemindLeftNext[horseNo4]) {
+				RunV.gRacRunRemindLeftNext[horseNo4]=tempLeftMove7;
 			}
-			if (tempLeftMove5>RunV.gRacRunRemindLeftNext[noOfLeft3]) {
-				RunV.gRacRunRemindLeftNext[noOfLeft3]=tempLeftMove5;
+			if (tempLeftMove5>RunV.gRacRunRemindLeftNext[horseNo3]) {
+				RunV.gRacRunRemindLeftNext[horseNo3]=tempLeftMove5;
 			}
-			if (tempLeftMove3>RunV.gRacRunRemindLeftNext[noOfLeft2]) {
-				RunV.gRacRunRemindLeftNext[noOfLeft2]=tempLeftMove3;
-			}
-			if (tempLeftMove>RunV.gRacRunRemindLeftNext[retHorseNo]) {
-				RunV.gRacRunRemindLeftNext[retHorseNo]=tempLeftMove;
-			}
-			if (lMove>RunV.gRacRunRemindLeftNext[lHorseNo]) {
-				RunV.gRacRunRemindLeftNext[lHorseNo]=lMove;
-			}
-		}else if ((noOfLeft3>0) && (tempLeftMove5>0)){
-			if (tempLeftMove5>RunV.gRacRunRemindLeftNext[noOfLeft3]) {
-				RunV.gRacRunRemindLeftNext[noOfLeft3]=tempLeftMove5;
-			}
-			if (tempLeftMove3>RunV.gRacRunRemindLeftNext[noOfLeft2]) {
-				RunV.gRacRunRemindLeftNext[noOfLeft2]=tempLeftMove3;
+			if (tempLeftMove3>RunV.gRacRunRemindLeftNext[horseNo2]) {
+				RunV.gRacRunRemindLeftNext[horseNo2]=tempLeftMove3;
 			}
 			if (tempLeftMove>RunV.gRacRunRemindLeftNext[retHorseNo]) {
 				RunV.gRacRunRemindLeftNext[retHorseNo]=tempLeftMove;
@@ -2188,9 +2163,22 @@ public class RunF : MonoBehaviour {
 			if (lMove>RunV.gRacRunRemindLeftNext[lHorseNo]) {
 				RunV.gRacRunRemindLeftNext[lHorseNo]=lMove;
 			}
-		}else if ((noOfLeft2>0) && (tempLeftMove3>0)){
-			if (tempLeftMove3>RunV.gRacRunRemindLeftNext[noOfLeft2]) {
-				RunV.gRacRunRemindLeftNext[noOfLeft2]=tempLeftMove3;
+		}else if ((horseNo3>0) && (tempLeftMove5>0)){
+			if (tempLeftMove5>RunV.gRacRunRemindLeftNext[horseNo3]) {
+				RunV.gRacRunRemindLeftNext[horseNo3]=tempLeftMove5;
+			}
+			if (tempLeftMove3>RunV.gRacRunRemindLeftNext[horseNo2]) {
+				RunV.gRacRunRemindLeftNext[horseNo2]=tempLeftMove3;
+			}
+			if (tempLeftMove>RunV.gRacRunRemindLeftNext[retHorseNo]) {
+				RunV.gRacRunRemindLeftNext[retHorseNo]=tempLeftMove;
+			}
+			if (lMove>RunV.gRacRunRemindLeftNext[lHorseNo]) {
+				RunV.gRacRunRemindLeftNext[lHorseNo]=lMove;
+			}
+		}else if ((horseNo2>0) && (tempLeftMove3>0)){
+			if (tempLeftMove3>RunV.gRacRunRemindLeftNext[horseNo2]) {
+				RunV.gRacRunRemindLeftNext[horseNo2]=tempLeftMove3;
 			}
 			if (tempLeftMove>RunV.gRacRunRemindLeftNext[retHorseNo]) {
 				RunV.gRacRunRemindLeftNext[retHorseNo]=tempLeftMove;
@@ -2212,7 +2200,6 @@ public class RunF : MonoBehaviour {
 	
 	
 	public static void  HorseClick (int lHorseNo,float lMove,int lLR,int lPower){
-		bool loop=true;
 		float retAddSpeed;
 		
 		retAddSpeed=0;
@@ -2281,7 +2268,7 @@ public class RunF : MonoBehaviour {
 					}
 				}
 			}
-			if (RunV.gRacComputerControl[lHorseNo]==loop){
+			if (RunV.gRacComputerControl[lHorseNo]==true){
 				switch (RunV.gRacClass){
 				case 8:
 					if (lPower==1){
@@ -2554,7 +2541,6 @@ public class RunF : MonoBehaviour {
 	
 	
 	public static void  CalHorseRunningValue (int lHorseNo){
-		bool loop=true;
 		
 		RunV.gRacRunTempHor[lHorseNo]=0;
 		RunV.gRacRunTempResult[lHorseNo]=0;
@@ -2633,7 +2619,7 @@ public class RunF : MonoBehaviour {
 		RunV.gRacHorHitWeatherRM2=0;
 		RunV.gRacHorHitWeatherRM3=0;
 		RunV.gRacHorHitWeatherRM4=0;
-		if (RunV.gRacComputerControl[lHorseNo]==loop){
+		if (RunV.gRacComputerControl[lHorseNo]==true){
 			switch (RunV.gRacHORRunningMethod[lHorseNo]){
 			case (1):
 			case (5):
