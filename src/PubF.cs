@@ -18,7 +18,7 @@ public static void  PlatformSetup (){
 		Input.multiTouchEnabled = false;
 		gIOSDevice=false;
 		lSleepTimeout = 0;
-		Screen.sleepTimeout =(int)( lSleepTimeout);
+		Screen.sleepTimeout = lSleepTimeout;
 		if (Application.platform == RuntimePlatform.IPhonePlayer){
 			gIOSDevice=true;
 			Application.runInBackground = false;
@@ -173,15 +173,15 @@ string lRtn;//Temp
 }
 
 public static string[] getData ( string lData, string lDelimitor){
-	string str1;
+	string lField;
 	if (inStr(lData,lDelimitor)>0){
-		str1=Left( lData, inStr(lData,lDelimitor) -1);
+		lField=Left( lData, inStr(lData,lDelimitor) -1);
 		lData=Right(lData,Len(lData)-inStr(lData,lDelimitor)-(Len(lDelimitor)-1));	
 	}else{
-		str1="";
+		lField="";
 		lData="";
 	}
-	return new string[]{str1,lData};
+	return new string[]{lField,lData};
 }
 
 public static int  inStr ( string lStr,string lDelimitor){
@@ -236,9 +236,9 @@ public static float  Round ( float lValue,int lDigit){
 	return lRtn;
 }
 public static int  Asc ( string lStr){
-	char str1;
-	str1 = lStr[0];
-	return System.Convert.ToInt32(str1);
+	char lChar;
+	lChar = lStr[0];
+	return System.Convert.ToInt32(lChar);
 }
 public static char  Chr ( int lAscii){
 	return System.Convert.ToChar(lAscii);
@@ -505,24 +505,24 @@ public static Rect  ARect ( int lLeft, int lTop, int lWidth, int lHeight){
 
 
 public static string  getMonthStr ( int lMonth){
-string str1;//Temp
+string lRtn;//Temp
 	
-	str1=null;
+	lRtn=null;
 	switch (lMonth){
-		case 1:{str1="Jan";break;}
-		case 2:{str1="Feb";break;}
-		case 3:{str1="Mar";break;}
-		case 4:{str1="Apr";break;}
-		case 5:{str1="May";break;}
-		case 6:{str1="Jun";break;}
-		case 7:{str1="Jul";break;}
-		case 8:{str1="Aug";break;}
-		case 9:{str1="Sep";break;}
-		case 10:{str1="Oct";break;}
-		case 11:{str1="Nov";break;}
-		case 12:{str1="Dec";break;}			
+		case 1:{lRtn="Jan";break;}
+		case 2:{lRtn="Feb";break;}
+		case 3:{lRtn="Mar";break;}
+		case 4:{lRtn="Apr";break;}
+		case 5:{lRtn="May";break;}
+		case 6:{lRtn="Jun";break;}
+		case 7:{lRtn="Jul";break;}
+		case 8:{lRtn="Aug";break;}
+		case 9:{lRtn="Sep";break;}
+		case 10:{lRtn="Oct";break;}
+		case 11:{lRtn="Nov";break;}
+		case 12:{lRtn="Dec";break;}			
 	}
-	return str1;
+	return lRtn;
 }
 public static void  SaveTextureToFile ( Texture2D lTex, string lPath){
 		

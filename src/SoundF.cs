@@ -1602,7 +1602,6 @@ public static void RandNearHorseNo()
  
 public static void SoundPlay(int lChannel,AudioClip lSound,float lVolume,bool lLoop) //各音軌進行音樂播放
 {
- bool g=true;
  bool lallowPlay=false;
  lallowPlay=true;
  if (lChannel != 3 && gStopSound == 1) //0音軌(選項小喇叭音效開關)
@@ -1614,7 +1613,7 @@ public static void SoundPlay(int lChannel,AudioClip lSound,float lVolume,bool lL
   lallowPlay=false; 
  }
   
- if (lallowPlay == g) 
+ if (lallowPlay == true) 
  { 
   if (lLoop == false)
   {

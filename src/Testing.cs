@@ -38,9 +38,6 @@ public class Testing : MonoBehaviour
 	
 	public virtual void Prepare_HorseJockey()
 	{
-		int i;
-		int lr;
-
 		lRunHorse = GameObject.Find("Horse_Model");
 		lRunHorse.name = "Horse_Model1";
 		lRunJockey = GameObject.Find("Ridder_Model");
