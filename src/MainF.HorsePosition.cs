@@ -1,7 +1,5 @@
-using System;
 using UnityEngine;
 using Random = UnityEngine.Random;
-using Object = UnityEngine.Object;
 
 public partial class MainF : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Text;
 
 [System.Serializable]
 public class PubF : MonoBehaviour {

@@ -1,8 +1,5 @@
 using System;
-using System.Text;
 using UnityEngine;
-using Math = System.Math;
-using String = System.String;
 
 public class RunF : MonoBehaviour {
 	public static void  getHorseJockeyInfo (){
