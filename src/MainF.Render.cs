@@ -454,7 +454,7 @@ public partial class MainF : UnityEngine.MonoBehaviour
 						if ( lRunInterval  >=  lRunReplyInterval ) {
 							lRunInterval -=  lRunReplyInterval;
 							getReplayRunningValue ();
-							lRunReplyInterval  =  45;
+							lRunReplyInterval  =  RunV.gRacTimeFlag;
 							RunF.SortHorse ();
 						}
 					}
@@ -489,8 +489,8 @@ public partial class MainF : UnityEngine.MonoBehaviour
 									RunV.gGateOpen  =  true;
 								}
 								lRunInterval +=  RunV.gTimeElapsed;
-								if ( lRunInterval  >=  45 ) {
-									lRunInterval -=  45;
+								if ( lRunInterval  >=  RunV.gRacTimeFlag ) {
+									lRunInterval -=  RunV.gRacTimeFlag;
 									if ( RunV.gRacRunHor[ RunV.gRacRunSortHor[ 1 ] ]  >  RunV.gRacLastDistance[ 2 ] ) {
 										RunF.StoreReplayStr ();
 									}

@@ -480,7 +480,7 @@ public partial class MainF: MonoBehaviour
         RunV.gGateOpen = false;
         lGateHide = false;
         lGateColor = 0;
-        lRunReplyInterval = 45;
+        lRunReplyInterval = RunV.gRacTimeFlag;
         lRunReplyTurn = 0;
         lRunInterval = 0;
         RunV.gRacCountDown = 5;
