@@ -138,7 +138,6 @@ public partial class MainF : MonoBehaviour
 			float lDistance = 0;
 			float lMineX = 0;
 			float lMineY = 0;
-			lNearFinish = false;
 			lLeadHor = RunV.gRacRunHor[RunV.gRacRunSortHor[1]];
 			if (lLeadHor >= 6600)
 			{
